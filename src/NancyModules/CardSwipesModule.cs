@@ -1,0 +1,45 @@
+using Nancy;
+using Newtonsoft.Json;
+using System.Collections;
+using System.IO;
+using RaltaLix.Common;
+
+namespace RaltaLix.NancyModules
+{
+    /// <summary>
+    /// CardSwipesModule
+    /// </summary>
+    public class CardSwipesModule : NancyModule
+    {
+        /// <summary>
+        /// CardSwipesModule constructor
+        /// </summary>
+        public CardSwipesModule()
+        {
+            // endpoint returning the card swipe captured for a session
+            Get("/cardswipe/{sessionId}", args =>
+            {
+                Response response = new Response();
+
+                Hashtable cardSwipes = Globals.CardSwipes;
+                string cardSwipeKey = "{0}";
+                MsrData cardSwipeData = (MsrData)cardSwipes[string.Format(cardSwipeKey, (object)args.sessionId)];
+
+                if (cardSwipeData != null)
+                {
+                    response.ContentType = "application/json";
+                    response.Contents = stream =>
+                    {
+                        using (StreamWriter writer = new StreamWriter(stream))
+                        {
+                            writer.Write(JsonConvert.SerializeObject(cardSwipeData));
+                        }
+                    };
+                }
+
+                response.Headers.Add("Access-Control-Allow-Origin", "*");
+                return response;
+            });
+        }
+    }
+}
