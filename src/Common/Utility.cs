@@ -10,7 +10,7 @@ using System.Net.NetworkInformation;
 
 namespace RaltaLix.Common {
     public static class Utility {
-        public static Image ResizeImage(Image image, Size newSize, bool preserveAspect) {
+        public static Image ResizeImage(this Image image, Size newSize, bool preserveAspect) {
             var original_width = (decimal)image.Width;
             var original_height = (decimal)image.Height;
             int newWidth;

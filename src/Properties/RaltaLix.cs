@@ -25,6 +25,10 @@ namespace RaltaLix.Properties
         public Settings()
         {
         }
+
+        [System.Configuration.ApplicationScopedSetting]
+        [System.Configuration.DefaultSettingValue("http://localhost:8085/")]
+        public string ListenUrl => (string)this["ListenUrl"];
     }
 }
 

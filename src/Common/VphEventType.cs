@@ -1,0 +1,7 @@
+namespace RaltaLix.Common
+{
+    internal enum VphEventType
+    {
+        SignatureCaptureComplete = 1
+    }
+}

@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using RaltaLix.Properties;
+using Xunit;
+
+namespace RaltaLix.Tests
+{
+    /// <summary>
+    /// Starts the program once, through its own Main, on a thread of its own, listening on a test
+    /// port.
+    /// </summary>
+    public class ProgramFixture : IDisposable
+    {
+        public const string BaseUrl = "http://localhost:18085/";
+        public readonly HttpClient Http = new HttpClient { BaseAddress = new Uri(BaseUrl), Timeout = TimeSpan.FromSeconds(60) };
+
+        public ProgramFixture()
+        {
+            Settings.Default["ListenUrl"] = BaseUrl;
+            var main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            var thread = new Thread(() => main.Invoke(null, null)) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            WaitFor(() => Globals.MainForm != null && Globals.MainForm.IsHandleCreated && MainLog().Contains("Listening"), "the main window");
+        }
+
+        public string MainLog() => (string)Globals.MainForm.Invoke(new Func<string>(() => Globals.MainForm.txtLog.Text));
+
+        public HttpResponseMessage Get(string path) => Http.GetAsync(path).Result;
+
+        public HttpResponseMessage PostJson(string path, string json) =>
+            Http.PostAsync(path, new StringContent(json, Encoding.UTF8, "application/json")).Result;
+
+        /// <summary>The open module form of a type for a session, once it is shown.</summary>
+        public static T FindForm<T>(Guid sessionId) where T : ZenlariaForm =>
+            Application.OpenForms.OfType<T>().FirstOrDefault(f => f.SessionId == sessionId && f.Visible);
+
+        public static T WaitForForm<T>(Guid sessionId) where T : ZenlariaForm
+        {
+            T form = null;
+            WaitFor(() => (form = FindForm<T>(sessionId)) != null, typeof(T).Name);
+            return form;
+        }
+
+        /// <summary>Runs a function on a form's own UI thread.</summary>
+        public static TResult OnForm<TResult>(Control form, Func<TResult> func) => (TResult)form.Invoke(func);
+
+        public static void WaitFor(Func<bool> condition, string what, int seconds = 60)
+        {
+            var until = DateTime.UtcNow.AddSeconds(seconds);
+            while (DateTime.UtcNow < until)
+            {
+                try
+                {
+                    if (condition())
+                        return;
+                }
+                catch (Exception)
+                {
+                }
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("Waited in vain for " + what);
+        }
+
+        public void Dispose()
+        {
+            if (Globals.MainForm != null && Globals.MainForm.IsHandleCreated)
+                Globals.MainForm.Invoke(new MethodInvoker(Globals.MainForm.Close));
+        }
+    }
+
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<ProgramFixture>
+    {
+    }
+}
