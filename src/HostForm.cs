@@ -7,7 +7,8 @@ namespace RaltaLix
 {
     /// <summary>
     /// The main window: serves the web API on the listen URL setting while it is open, and shows
-    /// the log.
+    /// the log, a line an entry. A list rather than a text box, so this thread never takes the
+    /// text caret that the module forms' threads use.
     /// </summary>
     public class HostForm : Form
     {
@@ -23,12 +24,17 @@ namespace RaltaLix
         /// </summary>
         public void Log(string text)
         {
-            if (txtLog.InvokeRequired)
+            if (lstLog.InvokeRequired)
             {
-                txtLog.BeginInvoke(new Action<string>(Log), text);
+                lstLog.BeginInvoke(new Action<string>(Log), text);
                 return;
             }
-            txtLog.AppendText(text);
+            foreach (var line in text.Split('\n'))
+            {
+                if (line.Trim().Length > 0)
+                    lstLog.Items.Add(line.TrimEnd('\r'));
+            }
+            lstLog.TopIndex = lstLog.Items.Count - 1;
         }
 
         private void HostForm_Load(object sender, EventArgs e)
@@ -51,27 +57,25 @@ namespace RaltaLix
             _host?.Dispose();
         }
 
-        internal TextBox txtLog;
+        internal ListBox lstLog;
 
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HostForm));
-            this.txtLog = new System.Windows.Forms.TextBox();
+            this.lstLog = new System.Windows.Forms.ListBox();
             this.SuspendLayout();
             // 
-            // txtLog
+            // lstLog
             // 
-            this.txtLog.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.txtLog.Multiline = true;
-            this.txtLog.Name = "txtLog";
-            this.txtLog.ReadOnly = true;
-            this.txtLog.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.txtLog.TabIndex = 0;
+            this.lstLog.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lstLog.IntegralHeight = false;
+            this.lstLog.Name = "lstLog";
+            this.lstLog.TabIndex = 0;
             // 
             // HostForm
             // 
             this.ClientSize = new System.Drawing.Size(600, 300);
-            this.Controls.Add(this.txtLog);
+            this.Controls.Add(this.lstLog);
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "HostForm";
