@@ -17,10 +17,13 @@ namespace RaltaLix.Tests
     public class ProgramFixture : IDisposable
     {
         public const string BaseUrl = "http://localhost:18085/";
+        public const string DataServicesUrl = "http://localhost:18086/ds";
+        public readonly StubServer.Server DataServices = new StubServer.Server(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"));
         public readonly HttpClient Http = new HttpClient { BaseAddress = new Uri(BaseUrl), Timeout = TimeSpan.FromSeconds(60) };
 
         public ProgramFixture()
         {
+            DataServices.Start("http://localhost:18086/");
             Settings.Default["ListenUrl"] = BaseUrl;
             var main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             var thread = new Thread(() => main.Invoke(null, null)) { IsBackground = true };
@@ -35,6 +38,25 @@ namespace RaltaLix.Tests
 
         public HttpResponseMessage PostJson(string path, string json) =>
             Http.PostAsync(path, new StringContent(json, Encoding.UTF8, "application/json")).Result;
+
+        /// <summary>Posts one command to /execute with the test data services.</summary>
+        public HttpResponseMessage Execute(string cmd, Guid sessionId, string more = "") =>
+            PostJson("execute", "[{\"cmd\":\"" + cmd + "\",\"sessionId\":\"" + sessionId + "\",\"dsUrl\":\"" + DataServicesUrl + "\"" + more + "}]");
+
+        /// <summary>Reads a private field of a form, as the form's own code sees it.</summary>
+        public static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        /// <summary>Clicks a button on its form's own thread and waits for the handler.</summary>
+        public static void Click(Control form, Button button) => form.Invoke(new MethodInvoker(button.PerformClick));
+
+        /// <summary>Closes a form on its own thread and waits until it is gone.</summary>
+        public static void Close(Form form)
+        {
+            if (!form.IsDisposed)
+                form.Invoke(new MethodInvoker(form.Close));
+            WaitFor(() => form.IsDisposed, "the form to close");
+        }
 
         /// <summary>The open module form of a type for a session, once it is shown.</summary>
         public static T FindForm<T>(Guid sessionId) where T : ZenlariaForm =>
@@ -70,6 +92,7 @@ namespace RaltaLix.Tests
 
         public void Dispose()
         {
+            DataServices.Stop();
             if (Globals.MainForm != null && Globals.MainForm.IsHandleCreated)
                 Globals.MainForm.Invoke(new MethodInvoker(Globals.MainForm.Close));
         }

@@ -1,0 +1,184 @@
+// Stand-in for the store's data services: DataServices.asmx (SOAP 1.1) and DataServices.ashx
+// (HTTP, the operation named by the query key the caller uses). Answers from the JSON data file
+// and from what it was sent; prints a line for every call it serves.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Xml.Linq;
+using Newtonsoft.Json.Linq;
+
+namespace StubServer
+{
+    public class Server
+    {
+        private const string ServiceNamespace = "http://jaltero.ecashsoftware.com/";
+        private static readonly string[] OperationKeys = { "commName", "method", "proc", "operator", "request" };
+
+        private readonly HttpListener listener = new HttpListener();
+        private readonly Dictionary<string, Func<Call, string>> httpOperations = new Dictionary<string, Func<Call, string>>(StringComparer.OrdinalIgnoreCase);
+
+        public JObject Data { get; }
+
+        /// <summary>Upload attributes kept per upload (session) id.</summary>
+        public Dictionary<Guid, string> UploadAttributes { get; } = new Dictionary<Guid, string>();
+
+        public string BaseUrl { get; private set; }
+
+        public Server(string dataFile)
+        {
+            Data = JObject.Parse(File.ReadAllText(dataFile));
+        }
+
+        /// <summary>One HTTP call to DataServices.ashx.</summary>
+        public class Call
+        {
+            public string Operation;
+            public System.Collections.Specialized.NameValueCollection Query;
+            public string Body;
+            public HttpListenerResponse Response;
+        }
+
+        public void Start(string url)
+        {
+            BaseUrl = url.EndsWith("/") ? url : url + "/";
+            listener.Prefixes.Add(BaseUrl);
+            listener.Start();
+            new Thread(Listen) { IsBackground = true }.Start();
+        }
+
+        public void Stop() => listener.Close();
+
+        /// <summary>The lines printed so far, one a call served.</summary>
+        public List<string> Served { get; } = new List<string>();
+
+        public void Print(string line)
+        {
+            lock (Served)
+            {
+                Served.Add(line);
+                Console.WriteLine(DateTime.Now.ToString("HH:mm:ss") + " " + line);
+            }
+        }
+
+        private void Listen()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = listener.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                ThreadPool.QueueUserWorkItem(_ => Handle(context));
+            }
+        }
+
+        private void Handle(HttpListenerContext context)
+        {
+            var request = context.Request;
+            var response = context.Response;
+            try
+            {
+                string body;
+                using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
+                    body = reader.ReadToEnd();
+                var path = request.Url.AbsolutePath;
+                string answer;
+                if (path.EndsWith("/DataServices.asmx", StringComparison.OrdinalIgnoreCase))
+                {
+                    answer = Soap(body);
+                    response.ContentType = "text/xml; charset=utf-8";
+                }
+                else if (path.EndsWith("/DataServices.ashx", StringComparison.OrdinalIgnoreCase))
+                {
+                    var query = HttpUtility.ParseQueryString(request.Url.Query);
+                    var key = OperationKeys.FirstOrDefault(k => query[k] != null);
+                    var call = new Call { Operation = key == null ? null : query[key], Query = query, Body = body, Response = response };
+                    if (call.Operation != null && httpOperations.TryGetValue(call.Operation, out var operation))
+                    {
+                        answer = operation(call);
+                    }
+                    else
+                    {
+                        Print("ashx: unknown operation " + call.Operation);
+                        response.StatusCode = 404;
+                        answer = "Unknown operation";
+                    }
+                }
+                else
+                {
+                    answer = Files(path, response);
+                }
+                var bytes = answer == null ? new byte[0] : Encoding.UTF8.GetBytes(answer);
+                response.OutputStream.Write(bytes, 0, bytes.Length);
+            }
+            catch (Exception ex)
+            {
+                Print("error: " + ex.Message);
+                response.StatusCode = 500;
+            }
+            finally
+            {
+                response.Close();
+            }
+        }
+
+        /// <summary>Serves other paths; later operations add files here.</summary>
+        protected virtual string Files(string path, HttpListenerResponse response)
+        {
+            response.StatusCode = 404;
+            return "Not found";
+        }
+
+        private string Soap(string body)
+        {
+            XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
+            var operation = XDocument.Parse(body).Root.Element(soap + "Body").Elements().First();
+            string Value(string name) => operation.Elements().FirstOrDefault(e => e.Name.LocalName == name)?.Value;
+            XNamespace ns = ServiceNamespace;
+            var name = operation.Name.LocalName;
+            object result;
+            switch (name)
+            {
+                case "IsValidBankAccount":
+                    result = HasAccount("bankAccounts", Value("xCompanyId"), Value("xCustomerId"), Value("xRoutingNum"), Value("xAccountNum"));
+                    Print($"asmx: {name} company={Value("xCompanyId")} customer={Value("xCustomerId")} routing={Value("xRoutingNum")} account={Value("xAccountNum")} -> {result}");
+                    break;
+                case "IsValidMakerBankAccount":
+                    result = HasAccount("makerBankAccounts", Value("xCompanyId"), null, Value("xRoutingNum"), Value("xAccountNum"));
+                    Print($"asmx: {name} company={Value("xCompanyId")} routing={Value("xRoutingNum")} account={Value("xAccountNum")} -> {result}");
+                    break;
+                case "Upload_UpdateAttributes":
+                    lock (UploadAttributes)
+                        UploadAttributes[Guid.Parse(Value("xUploadId"))] = Value("xImgAttributes");
+                    Print($"asmx: {name} upload={Value("xUploadId")} attributes={Value("xImgAttributes")}");
+                    result = null;
+                    break;
+                default:
+                    throw new InvalidOperationException("Unknown SOAP operation " + name);
+            }
+            var answer = new XElement(ns + (name + "Response"));
+            if (result != null)
+                answer.Add(new XElement(ns + (name + "Result"), result.ToString().ToLowerInvariant()));
+            return new XDocument(new XElement(soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", soap),
+                new XElement(soap + "Body", answer))).ToString();
+        }
+
+        private bool HasAccount(string list, string companyId, string customerId, string routing, string account)
+        {
+            return ((JArray)Data[list]).Any(a =>
+                (string)a["companyId"] == companyId &&
+                (customerId == null || (string)a["customerId"] == customerId) &&
+                (string)a["routing"] == routing && (string)a["account"] == account);
+        }
+    }
+}
