@@ -26,7 +26,9 @@ namespace RaltaLix
         {
             if (lstLog.InvokeRequired)
             {
-                lstLog.BeginInvoke(new Action<string>(Log), text);
+                // Once the window is gone there is nothing to log to.
+                if (IsHandleCreated && !IsDisposed)
+                    lstLog.BeginInvoke(new Action<string>(Log), text);
                 return;
             }
             foreach (var line in text.Split('\n'))

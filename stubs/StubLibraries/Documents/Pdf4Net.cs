@@ -1,10 +1,13 @@
-// Stand-in for O2S PDF4NET and PDFView4NET: the PDF document, its viewer control and printing.
+// Stand-in for O2S PDF4NET and PDFView4NET: the PDF document (read and written with PDFsharp), its
+// viewer control (a plain control that keeps its view settings) and printing to a CUPS queue.
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
 
 namespace O2S.Components.PDF4NET.PDFFile
 {
@@ -50,6 +53,8 @@ namespace O2S.Components.PDFView4NET
 
     public class PDFDocument : Component
     {
+        private byte[] content;
+
         public PDFDocument()
         {
         }
@@ -70,22 +75,52 @@ namespace O2S.Components.PDFView4NET
         public string FilePath
         {
             get => filePath;
-            set => throw new NotSupportedException("Opening is not part of this stand-in yet");
+            set
+            {
+                Load(new MemoryStream(File.ReadAllBytes(value)));
+                filePath = value;
+            }
         }
 
+        /// <summary>Reads the document's pages and their rotations.</summary>
         public void Load(Stream stream)
         {
-            throw new NotSupportedException("Loading is not part of this stand-in yet");
+            var ms = new MemoryStream();
+            stream.CopyTo(ms);
+            var pages = new PDFPageCollection();
+            try
+            {
+                using (var document = PdfReader.Open(new MemoryStream(ms.ToArray()), PdfDocumentOpenMode.Import))
+                {
+                    foreach (var page in document.Pages)
+                        pages.Add(new PDFPage { Rotation = (PDFPageRotation)(((page.Rotate % 360) + 360) % 360) });
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new InvalidDocumentException("Not a PDF document: " + ex.Message);
+            }
+            if (pages.Count == 0)
+                throw new InvalidDocumentException("The document has no pages");
+            content = ms.ToArray();
+            Pages = pages;
         }
 
+        /// <summary>Writes the document with each page's current rotation.</summary>
         public void Save(Stream stream)
         {
-            throw new NotSupportedException("Saving is not part of this stand-in yet");
+            using (var document = PdfReader.Open(new MemoryStream(content), PdfDocumentOpenMode.Modify))
+            {
+                for (var i = 0; i < document.PageCount; i++)
+                    document.Pages[i].Rotate = (int)Pages[i].Rotation;
+                document.Save(stream, false);
+            }
         }
 
+        /// <summary>Sends the document as it is to the queue of the settings' printer.</summary>
         public void Print(Printing.PDFPrintSettings settings)
         {
-            throw new NotSupportedException("Printing is not part of this stand-in yet");
+            StubLibraries.Cups.Print(settings.PrinterSettings.PrinterName, content);
         }
     }
 
