@@ -6,5 +6,5 @@ cd "$(dirname "$0")"
 export MONO_WINFORMS_XIM_STYLE=disabled
 dotnet build RaltaLix.slnx -c Release -nologo -v q
 packages="$(dotnet nuget locals global-packages --list | sed 's/^[^:]*: *//')"
-xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
+timeout 1200 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
     tests/RaltaLix.Tests/bin/Release/net48/RaltaLix.Tests.dll -noshadow "$@"

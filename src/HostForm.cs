@@ -7,8 +7,8 @@ namespace RaltaLix
 {
     /// <summary>
     /// The main window: serves the web API on the listen URL setting while it is open, and shows
-    /// the log, a line an entry. A list rather than a text box, so this thread never takes the
-    /// text caret that the module forms' threads use.
+    /// the log, newest first. A list rather than a text box, so this thread never takes the text
+    /// caret that the module forms' threads use.
     /// </summary>
     public class HostForm : Form
     {
@@ -31,12 +31,14 @@ namespace RaltaLix
                     lstLog.BeginInvoke(new Action<string>(Log), text);
                 return;
             }
+            // Newest entries go on top, so the list never has to scroll to show them (scrolling
+            // waits on X events that another UI thread may take).
+            var at = 0;
             foreach (var line in text.Split('\n'))
             {
                 if (line.Trim().Length > 0)
-                    lstLog.Items.Add(line.TrimEnd('\r'));
+                    lstLog.Items.Insert(at++, line.TrimEnd('\r'));
             }
-            lstLog.TopIndex = lstLog.Items.Count - 1;
         }
 
         private void HostForm_Load(object sender, EventArgs e)
