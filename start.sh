@@ -3,7 +3,6 @@
 # Build first: dotnet build RaltaLix.slnx -c Release
 cd "$(dirname "$0")"
 export STUB_FEED="${STUB_FEED:-$PWD/stubs/feed}"
-export MONO_WINFORMS_XIM_STYLE=disabled
 mono stubs/StubServer/bin/Release/net48/StubServer.exe --url "${STUB_URL:-http://localhost:8086/}" &
 stub=$!
 trap 'kill $stub' EXIT

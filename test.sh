@@ -2,8 +2,6 @@
 # Builds everything and runs all tests under Mono, headless.
 set -eo pipefail
 cd "$(dirname "$0")"
-# Mono's X11 input method is not safe with several UI threads; the program needs none.
-export MONO_WINFORMS_XIM_STYLE=disabled
 dotnet build RaltaLix.slnx -c Release -nologo -v q
 packages="$(dotnet nuget locals global-packages --list | sed 's/^[^:]*: *//')"
 timeout 1200 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \

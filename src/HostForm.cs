@@ -7,8 +7,7 @@ namespace RaltaLix
 {
     /// <summary>
     /// The main window: serves the web API on the listen URL setting while it is open, and shows
-    /// the log, newest first. A list rather than a text box, so this thread never takes the text
-    /// caret that the module forms' threads use.
+    /// the log.
     /// </summary>
     public class HostForm : Form
     {
@@ -24,21 +23,14 @@ namespace RaltaLix
         /// </summary>
         public void Log(string text)
         {
-            if (lstLog.InvokeRequired)
+            if (txtLog.InvokeRequired)
             {
                 // Once the window is gone there is nothing to log to.
                 if (IsHandleCreated && !IsDisposed)
-                    lstLog.BeginInvoke(new Action<string>(Log), text);
+                    txtLog.BeginInvoke(new Action<string>(Log), text);
                 return;
             }
-            // Newest entries go on top, so the list never has to scroll to show them (scrolling
-            // waits on X events that another UI thread may take).
-            var at = 0;
-            foreach (var line in text.Split('\n'))
-            {
-                if (line.Trim().Length > 0)
-                    lstLog.Items.Insert(at++, line.TrimEnd('\r'));
-            }
+            txtLog.AppendText(text);
         }
 
         private void HostForm_Load(object sender, EventArgs e)
@@ -61,25 +53,27 @@ namespace RaltaLix
             _host?.Dispose();
         }
 
-        internal ListBox lstLog;
+        internal TextBox txtLog;
 
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HostForm));
-            this.lstLog = new System.Windows.Forms.ListBox();
+            this.txtLog = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 
-            // lstLog
+            // txtLog
             // 
-            this.lstLog.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lstLog.IntegralHeight = false;
-            this.lstLog.Name = "lstLog";
-            this.lstLog.TabIndex = 0;
+            this.txtLog.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtLog.Multiline = true;
+            this.txtLog.Name = "txtLog";
+            this.txtLog.ReadOnly = true;
+            this.txtLog.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txtLog.TabIndex = 0;
             // 
             // HostForm
             // 
             this.ClientSize = new System.Drawing.Size(600, 300);
-            this.Controls.Add(this.lstLog);
+            this.Controls.Add(this.txtLog);
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "HostForm";

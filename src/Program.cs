@@ -23,30 +23,35 @@ namespace RaltaLix
         }
 
         /// <summary>
-        /// Runs a module form on the calling thread until it closes. Takes the form itself, or a
-        /// ModuleStartOptions naming the form type and its values.
+        /// Shows a module form: takes the form itself, or a ModuleStartOptions naming the form
+        /// type and its values. Every form runs on the main window's UI thread: Mono's X11 driver
+        /// reads one X connection for all threads, and a second UI thread pumping it while a form
+        /// scrolls a text box deadlocks both.
         /// </summary>
         public static void StartModule(object module)
         {
-            var form = module as ZenlariaForm;
-            if (module is ModuleStartOptions options)
+            Globals.MainForm.Invoke(new MethodInvoker(() =>
             {
-                form = (ZenlariaForm)Activator.CreateInstance(options.ModuleType);
-                form.CompanyId = options.CompanyId;
-                form.UserId = options.UserId;
-                form.CustomerId = options.CustomerId;
-                form.HdrId = options.HdrId;
-                form.TransId = options.TransId;
-                form.SessionId = options.SessionId;
-            }
-            try
-            {
-                Application.Run(form);
-            }
-            catch (Exception ex)
-            {
-                Globals.MainForm?.Log("Error in module " + form?.GetType().Name + ": " + ex.Message + "\r\n");
-            }
+                var form = module as ZenlariaForm;
+                try
+                {
+                    if (module is ModuleStartOptions options)
+                    {
+                        form = (ZenlariaForm)Activator.CreateInstance(options.ModuleType);
+                        form.CompanyId = options.CompanyId;
+                        form.UserId = options.UserId;
+                        form.CustomerId = options.CustomerId;
+                        form.HdrId = options.HdrId;
+                        form.TransId = options.TransId;
+                        form.SessionId = options.SessionId;
+                    }
+                    form.Show();
+                }
+                catch (Exception ex)
+                {
+                    Globals.MainForm.Log("Error in module " + form?.GetType().Name + ": " + ex.Message + "\r\n");
+                }
+            }));
         }
 
         /// <summary>

@@ -29,9 +29,36 @@ namespace StubServer
 
         public string BaseUrl { get; private set; }
 
+        private readonly string documentsFolder;
+
         public Server(string dataFile)
         {
             Data = JObject.Parse(File.ReadAllText(dataFile));
+            documentsFolder = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(dataFile)), "documents");
+            httpOperations["getdocuments"] = GetDocuments;
+        }
+
+        private static bool Matches(JToken item, System.Collections.Specialized.NameValueCollection query, params string[] keys) =>
+            keys.All(k => (string)item[k] == query[k]);
+
+        /// <summary>
+        /// The documents listed for the company, loan header and transaction (only the checks when
+        /// ChecksOnly is 1), each with a DocumentUrl on this server.
+        /// </summary>
+        private string GetDocuments(Call call)
+        {
+            var checksOnly = call.Query["ChecksOnly"] == "1";
+            var documents = new JArray(((JArray)Data["documents"])
+                .Where(d => Matches(d, call.Query, "CompanyID", "HdrID", "TransID") && (!checksOnly || (bool)d["IsCheck"]))
+                .Select(d =>
+                {
+                    var document = (JObject)d.DeepClone();
+                    document["DocumentUrl"] = BaseUrl + "documents/" + (string)d["File"];
+                    return document;
+                }));
+            Print($"ashx: getdocuments company={call.Query["CompanyID"]} hdr={call.Query["HdrID"]} trans={call.Query["TransID"]} checksOnly={call.Query["ChecksOnly"]} -> {documents.Count} documents");
+            call.Response.ContentType = "application/json";
+            return documents.ToString();
         }
 
         /// <summary>One HTTP call to DataServices.ashx.</summary>
@@ -86,6 +113,9 @@ namespace StubServer
         {
             var request = context.Request;
             var response = context.Response;
+            // One call a connection: a client reusing a connection this side is closing waits
+            // out its timeout.
+            response.KeepAlive = false;
             try
             {
                 string body;
@@ -132,11 +162,20 @@ namespace StubServer
             }
         }
 
-        /// <summary>Serves other paths; later operations add files here.</summary>
-        protected virtual string Files(string path, HttpListenerResponse response)
+        /// <summary>Serves the document files that getdocuments lists.</summary>
+        private string Files(string path, HttpListenerResponse response)
         {
-            response.StatusCode = 404;
-            return "Not found";
+            var name = path.Substring(path.LastIndexOf('/') + 1);
+            var file = Path.Combine(documentsFolder, name);
+            if (!path.Contains("/documents/") || !File.Exists(file))
+            {
+                response.StatusCode = 404;
+                return "Not found";
+            }
+            Print("document: " + name);
+            var bytes = File.ReadAllBytes(file);
+            response.OutputStream.Write(bytes, 0, bytes.Length);
+            return null;
         }
 
         private string Soap(string body)

@@ -32,7 +32,7 @@ namespace RaltaLix.Tests
             WaitFor(() => Globals.MainForm != null && Globals.MainForm.IsHandleCreated && MainLog().Contains("Listening"), "the main window");
         }
 
-        public string MainLog() => (string)Globals.MainForm.Invoke(new Func<string>(() => string.Join("\n", Globals.MainForm.lstLog.Items.Cast<string>())));
+        public string MainLog() => (string)Globals.MainForm.Invoke(new Func<string>(() => Globals.MainForm.txtLog.Text));
 
         public HttpResponseMessage Get(string path) => Http.GetAsync(path).Result;
 

@@ -6,6 +6,18 @@ namespace StubLibraries
 {
     internal static class Cups
     {
+        public static bool HasQueue(string queue)
+        {
+            var start = new ProcessStartInfo("lpstat", "-p \"" + queue.Replace("\"", "") + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (var lpstat = Process.Start(start))
+            {
+                lpstat.StandardOutput.ReadToEnd();
+                lpstat.StandardError.ReadToEnd();
+                lpstat.WaitForExit();
+                return lpstat.ExitCode == 0;
+            }
+        }
+
         public static void Print(string queue, byte[] data)
         {
             var start = new ProcessStartInfo("lp", "-d \"" + queue.Replace("\"", "") + "\" -o raw")

@@ -35,14 +35,16 @@ namespace GemBox.Document
             return new DocumentModel { Content = ms.ToArray(), Options = options };
         }
 
+        /// <summary>Only the merge of documents by printer saves, and nothing calls it.</summary>
         public void Save(Stream stream, SaveOptions options)
         {
             throw new NotSupportedException("Saving is not part of this stand-in");
         }
 
+        /// <summary>Sends what was loaded, as it is, to the printer's CUPS queue.</summary>
         public void Print(string printerName)
         {
-            throw new NotSupportedException("Printing is not part of this stand-in yet");
+            StubLibraries.Cups.Print(printerName, Content);
         }
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for Microsoft POS for .NET (PosExplorer, PosPrinter) and the OPOS printer control.
+// Stand-in for Microsoft POS for .NET (PosExplorer, PosPrinter: a receipt printer is a CUPS queue)
+// and the OPOS printer control (plain: nothing the program runs creates it).
 using System;
 
 namespace Microsoft.PointOfService
@@ -15,11 +16,14 @@ namespace Microsoft.PointOfService
     {
     }
 
+    /// <summary>Finds a POS printer for a name when a CUPS queue of that name exists.</summary>
     public class PosExplorer
     {
         public DeviceInfo GetDevice(string type, string logicalName)
         {
-            return null;
+            if (type != "PosPrinter" || string.IsNullOrEmpty(logicalName) || !StubLibraries.Cups.HasQueue(logicalName))
+                return null;
+            return new DeviceInfo { Type = type, ServiceObjectName = logicalName };
         }
 
         public PosCommon CreateInstance(DeviceInfo device)
@@ -28,8 +32,11 @@ namespace Microsoft.PointOfService
         }
     }
 
+    /// <summary>Collects what is printed and sends it to the queue as one job when the paper is cut.</summary>
     public class PosPrinter : PosCommon
     {
+        private readonly System.Text.StringBuilder receipt = new System.Text.StringBuilder();
+
         internal PosPrinter(string queue)
         {
             Queue = queue;
@@ -44,8 +51,19 @@ namespace Microsoft.PointOfService
         public void Claim(int timeout) { Claimed = true; }
         public void Release() { Claimed = false; }
         public void Close() { }
-        public void PrintNormal(PrinterStation station, string data) => throw new NotSupportedException();
-        public void CutPaper(int percentage) => throw new NotSupportedException();
+
+        public void PrintNormal(PrinterStation station, string data)
+        {
+            if (!DeviceEnabled)
+                throw new InvalidOperationException("The device is not enabled");
+            receipt.Append(data);
+        }
+
+        public void CutPaper(int percentage)
+        {
+            StubLibraries.Cups.Print(Queue, System.Text.Encoding.UTF8.GetBytes(receipt.ToString()));
+            receipt.Clear();
+        }
     }
 }
 
