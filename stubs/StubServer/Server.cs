@@ -36,6 +36,39 @@ namespace StubServer
             Data = JObject.Parse(File.ReadAllText(dataFile));
             documentsFolder = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(dataFile)), "documents");
             httpOperations["getdocuments"] = GetDocuments;
+            httpOperations["getscreens"] = GetScreens;
+            httpOperations["savesigdata"] = SaveSignatureData;
+        }
+
+        /// <summary>The signing areas posted with savesigdata, per session.</summary>
+        public Dictionary<string, JArray> SavedSignatures { get; } = new Dictionary<string, JArray>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>The signing areas listed for the loan header and transaction.</summary>
+        private string GetScreens(Call call)
+        {
+            var screens = new JArray(((JArray)Data["screens"]).Where(a => Matches(a, call.Query, "HdrId", "TransId")));
+            Print($"ashx: getscreens hdr={call.Query["HdrId"]} trans={call.Query["TransId"]} -> {screens.Count} areas");
+            call.Response.ContentType = "application/json";
+            return screens.ToString();
+        }
+
+        /// <summary>Keeps the posted signing areas and prints what each one carries.</summary>
+        private string SaveSignatureData(Call call)
+        {
+            var areas = JArray.Parse(call.Body);
+            lock (SavedSignatures)
+                SavedSignatures[call.Query["SessionId"]] = areas;
+            Print($"ashx: savesigdata session={call.Query["SessionId"]} hdr={call.Query["HdrId"]} trans={call.Query["TransId"]} areas={areas.Count}");
+            foreach (var area in areas)
+            {
+                var data = (string)area["SignatureData"];
+                var selected = area["SigningAreaOptions"] is JArray options
+                    ? string.Join(",", options.Where(o => (bool)o["IsSelected"]).Select(o => (string)o["OptionId"]))
+                    : string.Empty;
+                Print($"  screen={area["ScreenId"]} type={area["ScreenType"]} signatureBytes={(data == null ? 0 : Convert.FromBase64String(data).Length)} " +
+                      $"accepted={area["IsAccepted"]} declined={area["IsDeclined"]} keycode={area["UserKeyCode"]} selected={selected}");
+            }
+            return "Saved " + areas.Count + " signing areas";
         }
 
         private static bool Matches(JToken item, System.Collections.Specialized.NameValueCollection query, params string[] keys) =>

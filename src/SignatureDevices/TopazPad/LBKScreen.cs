@@ -38,12 +38,9 @@ namespace RaltaLix.SignatureDevices.TopazPad
         public int TransId { get; set; }
 
         /// <summary>
-        /// Strips the running exe's file name from its path, so images are read from the exe's
-        /// folder. Replace returns the path unchanged if the name differs, for example when the
-        /// assembly is a dll.
+        /// The running exe's folder, where the pad images are read from.
         /// </summary>
-        private readonly string resourceFolder = Assembly.GetExecutingAssembly().Location
-            .Replace($"\\{Assembly.GetExecutingAssembly().GetName().Name}.exe", "") ?? "";
+        private readonly string resourceFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) ?? "";
 
         public Bitmap ImgChkOn;
         public Bitmap ImgChkBox;

@@ -18,10 +18,9 @@ namespace RaltaLix.SignatureDevices.TopazPad
     public partial class LBKDevice : ZenlariaForm
     {
         /// <summary>
-        /// Folder of the running exe, found by removing "\&lt;assembly name&gt;.exe" from its path;
-        /// the check box and logo bitmaps are loaded from here.
+        /// Folder of the running exe; the check box and logo bitmaps are loaded from here.
         /// </summary>
-        private readonly string resourceFolder = System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("\\" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Name + ".exe", "") ?? "";
+        private readonly string resourceFolder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) ?? "";
         private List<LBKScreen> _lbkScreens = new List<LBKScreen>();
         private List<SigningArea> _signingAreas;
         private int _lcdWidth;
@@ -286,7 +285,8 @@ namespace RaltaLix.SignatureDevices.TopazPad
                     sa.UserKeyCode = s.UserKeyCode;
                     if (s.ScrnType == SignatureScreenType.OptionList)
                     {
-                        foreach (LbkCheckBox cb in s.CheckBoxList)
+                        // On 64-pixel pads the boxes are on the screen before the area's last one.
+                        foreach (LbkCheckBox cb in s.CheckBoxList ?? _lbkScreens[i - 1].CheckBoxList)
                         {
                             sa.SigningAreaOptions.Where(x => x.OptionId == cb.OptId).FirstOrDefault().IsSelected = cb.IsChecked;
                         }
