@@ -38,6 +38,56 @@ namespace StubServer
             httpOperations["getdocuments"] = GetDocuments;
             httpOperations["getscreens"] = GetScreens;
             httpOperations["savesigdata"] = SaveSignatureData;
+            httpOperations["getvfpip"] = GetTerminalAddress;
+            httpOperations["vfpregister"] = RegisterTerminal;
+            httpOperations["getvfpdevicedata"] = GetTerminalData;
+            httpOperations["vfpupdate"] = UpdateTerminalCounter;
+            Terminal = new Terminal(Print);
+        }
+
+        public Terminal Terminal { get; }
+
+        /// <summary>Registered terminal data per company, store and workstation address.</summary>
+        public Dictionary<string, JObject> Terminals { get; } = new Dictionary<string, JObject>();
+
+        /// <summary>The terminal's address for the company, store and device: the terminal listener.</summary>
+        private string GetTerminalAddress(Call call)
+        {
+            var device = ((JArray)Data["vfpDevices"]).FirstOrDefault(d => Matches(d, call.Query, "companyid", "storeid", "deviceid"));
+            Print($"ashx: getvfpip company={call.Query["companyid"]} store={call.Query["storeid"]} device={call.Query["deviceid"]} -> {(device == null ? "none" : (string)device["host"] + ":" + Terminal.Port)}");
+            call.Response.ContentType = "application/json";
+            return device == null ? "null" : new JObject { ["DeviceIpAddress"] = device["host"], ["DevicePort"] = Terminal.Port }.ToString();
+        }
+
+        private string RegisterTerminal(Call call)
+        {
+            var key = $"{call.Query["companyid"]}/{call.Query["storeid"]}/{call.Query["hostipaddress"]}";
+            var data = JObject.Parse(call.Body);
+            lock (Terminals)
+                Terminals[key] = data;
+            Print($"ashx: vfpregister {key} device={call.Query["deviceid"]} workstation={call.Query["workstationid"]} label={data["MacLabel"]} counter={data["Counter"]}");
+            return "Registered";
+        }
+
+        private string GetTerminalData(Call call)
+        {
+            var key = $"{call.Query["company"]}/{call.Query["store"]}/{call.Query["ip"]}";
+            JObject data;
+            lock (Terminals)
+                Terminals.TryGetValue(key, out data);
+            Print($"ashx: getvfpdevicedata {key} -> {(data == null ? "none" : "label " + data["MacLabel"] + " counter " + data["Counter"])}");
+            call.Response.ContentType = "application/json";
+            return data == null ? "null" : data.ToString();
+        }
+
+        private string UpdateTerminalCounter(Call call)
+        {
+            var posted = JObject.Parse(call.Body);
+            lock (Terminals)
+                foreach (var data in Terminals.Values.Where(d => (string)d["MacLabel"] == (string)posted["MacLabel"]))
+                    data["Counter"] = posted["Counter"];
+            Print($"ashx: vfpupdate company={call.Query["company"]} store={call.Query["store"]} label={posted["MacLabel"]} counter={posted["Counter"]}");
+            return "Counter updated";
         }
 
         /// <summary>The signing areas posted with savesigdata, per session.</summary>
@@ -111,7 +161,18 @@ namespace StubServer
             new Thread(Listen) { IsBackground = true }.Start();
         }
 
-        public void Stop() => listener.Close();
+        /// <summary>Starts the data services and the terminal listener (port 0: any free port).</summary>
+        public void Start(string url, int terminalPort)
+        {
+            Start(url);
+            Terminal.Start(terminalPort);
+        }
+
+        public void Stop()
+        {
+            listener.Close();
+            Terminal.Stop();
+        }
 
         /// <summary>The lines printed so far, one a call served.</summary>
         public List<string> Served { get; } = new List<string>();

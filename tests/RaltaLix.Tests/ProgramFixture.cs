@@ -23,7 +23,7 @@ namespace RaltaLix.Tests
 
         public ProgramFixture()
         {
-            DataServices.Start("http://localhost:18086/");
+            DataServices.Start("http://localhost:18086/", 0);
             Settings.Default["ListenUrl"] = BaseUrl;
             var main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             var thread = new Thread(() => main.Invoke(null, null)) { IsBackground = true };
