@@ -109,6 +109,9 @@ namespace RaltaLix
                 case "print":
                     form = new PrintDocuments { ChecksOnly = c.checksOnly };
                     break;
+                case "cardswipe":
+                    form = new Msr.MsrCardSwipe();
+                    break;
                 default:
                     Globals.MainForm?.Log("Unknown command: " + c.cmd + "\r\n");
                     return null;
