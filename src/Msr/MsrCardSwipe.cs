@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using System.Reflection;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using RaltaLix.Common;
@@ -14,8 +12,6 @@ namespace RaltaLix.Msr
     /// </summary>
     public class MsrCardSwipe : ZenlariaForm
     {
-        private readonly StringBuilder Log = new StringBuilder();
-
         // Track 1: %B<number>^<name>^<YYMM><discretionary>?  Track 2: ;<number>=<YYMM><discretionary>?
         private static readonly Regex Track1 = new Regex(@"%B(\d{1,19})\^([^\^]*)\^(\d{2})(\d{2})[^?]*\?");
         private static readonly Regex Track2 = new Regex(@";(\d{1,19})=(\d{2})(\d{2})[^?]*\?");
@@ -29,10 +25,6 @@ namespace RaltaLix.Msr
         private void MsrCardSwipe_Load(object sender, EventArgs e)
         {
             Program.CloseForms(GetType(), InstanceId);
-            Log.AppendLine("v:" + Assembly.GetExecutingAssembly().GetName().Version);
-            Log.AppendLine("CompanyId: " + CompanyId);
-            Log.AppendLine("UserId: " + UserId);
-            Log.AppendLine("SessionId: " + SessionId.ToString("B"));
             lblMsg.Text = string.Empty;
             WindowState = FormWindowState.Minimized;
             Show();
@@ -52,7 +44,6 @@ namespace RaltaLix.Msr
             var track2 = Track2.Match(swipe);
             if (!track1.Success && !track2.Success)
             {
-                Log.AppendLine("Unreadable swipe of " + swipe.Length + " characters");
                 lblMsg.ForeColor = Color.Red;
                 lblMsg.Text = "Unable to read the card, please swipe again";
                 return;
@@ -71,7 +62,6 @@ namespace RaltaLix.Msr
                 ParsedExpireDateMonth = expiry.Groups[expiry == track1 ? 4 : 3].Value
             };
             Globals.CardSwipes[SessionId.ToString()] = data;
-            Log.AppendLine("Card swipe stored");
             Close();
         }
 

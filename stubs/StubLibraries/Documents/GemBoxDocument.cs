@@ -13,9 +13,8 @@ namespace GemBox.Document
 
     public class LoadOptions
     {
-        public static LoadOptions HtmlDefault { get; } = new LoadOptions { Format = "html" };
-        public static LoadOptions TxtDefault { get; } = new LoadOptions { Format = "txt" };
-        internal string Format { get; private set; }
+        public static LoadOptions HtmlDefault { get; } = new LoadOptions();
+        public static LoadOptions TxtDefault { get; } = new LoadOptions();
     }
 
     public class SaveOptions
@@ -26,13 +25,12 @@ namespace GemBox.Document
     public class DocumentModel
     {
         internal byte[] Content { get; private set; }
-        internal LoadOptions Options { get; private set; }
 
         public static DocumentModel Load(Stream stream, LoadOptions options)
         {
             var ms = new MemoryStream();
             stream.CopyTo(ms);
-            return new DocumentModel { Content = ms.ToArray(), Options = options };
+            return new DocumentModel { Content = ms.ToArray() };
         }
 
         /// <summary>Only the merge of documents by printer saves, and nothing calls it.</summary>

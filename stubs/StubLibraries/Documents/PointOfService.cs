@@ -8,7 +8,6 @@ namespace Microsoft.PointOfService
 
     public class DeviceInfo
     {
-        public string Type { get; internal set; }
         public string ServiceObjectName { get; internal set; }
     }
 
@@ -23,7 +22,7 @@ namespace Microsoft.PointOfService
         {
             if (type != "PosPrinter" || string.IsNullOrEmpty(logicalName) || !StubLibraries.Cups.HasQueue(logicalName))
                 return null;
-            return new DeviceInfo { Type = type, ServiceObjectName = logicalName };
+            return new DeviceInfo { ServiceObjectName = logicalName };
         }
 
         public PosCommon CreateInstance(DeviceInfo device)

@@ -57,14 +57,11 @@ namespace Nancy
             this.value = value;
         }
 
-        public bool HasValue => value != null;
-
         public override string ToString() => value;
 
         public static implicit operator string(DynamicDictionaryValue v) => v?.value;
         public static implicit operator int(DynamicDictionaryValue v) => int.Parse(v.value);
         public static implicit operator Guid(DynamicDictionaryValue v) => Guid.Parse(v.value);
-        public static implicit operator bool(DynamicDictionaryValue v) => bool.Parse(v.value);
     }
 
     public class DynamicDictionary : DynamicObject
@@ -87,14 +84,10 @@ namespace Nancy
             result = this[binder.Name];
             return true;
         }
-
-        public override IEnumerable<string> GetDynamicMemberNames() => values.Keys;
     }
 
     public class Request
     {
-        public string Method { get; set; }
-        public string Path { get; set; }
         public dynamic Query { get; set; } = new DynamicDictionary();
         public Stream Body { get; set; } = new MemoryStream();
     }
@@ -115,8 +108,6 @@ namespace Nancy
         public void Get(string path, Func<dynamic, object> action) => AddRoute("GET", path, action);
 
         public void Get<T>(string path, Func<dynamic, T> action) => AddRoute("GET", path, args => action(args));
-
-        public void Post(string path, Func<dynamic, object> action) => AddRoute("POST", path, action);
 
         public void Post<T>(string path, Func<dynamic, T> action) => AddRoute("POST", path, args => action(args));
 

@@ -123,7 +123,7 @@ namespace Nancy.Hosting.Self
                 var route = module.Match(httpRequest.HttpMethod, httpRequest.Url.AbsolutePath, out var args);
                 if (route == null)
                     continue;
-                module.Request = new Request { Method = httpRequest.HttpMethod, Path = httpRequest.Url.AbsolutePath, Query = query, Body = body };
+                module.Request = new Request { Query = query, Body = body };
                 return route.Action(args) as Response ?? new Response();
             }
             return new Response { StatusCode = HttpStatusCode.NotFound };
