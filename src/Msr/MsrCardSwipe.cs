@@ -15,7 +15,7 @@ namespace RaltaLix.Msr
         // Track 1: %B<number>^<name>^<YYMM><discretionary>?  Track 2: ;<number>=<YYMM><discretionary>?
         private static readonly Regex Track1 = new Regex(@"%B(\d{1,19})\^([^\^]*)\^(\d{2})(\d{2})[^?]*\?");
         private static readonly Regex Track2 = new Regex(@";(\d{1,19})=(\d{2})(\d{2})[^?]*\?");
-        private static readonly Regex Track3 = new Regex(@";[^=?]*\?");
+        private static readonly Regex Track3 = new Regex(@";[^?]*\?");
 
         public MsrCardSwipe()
         {
@@ -48,7 +48,7 @@ namespace RaltaLix.Msr
                 lblMsg.Text = "Unable to read the card, please swipe again";
                 return;
             }
-            var track3 = Track3.Match(swipe);
+            var track3 = track2.Success ? Track3.Match(swipe, track2.Index + track2.Length) : Match.Empty;
             var expiry = track1.Success ? track1 : track2;
             var data = new MsrData
             {

@@ -42,13 +42,13 @@ namespace RaltaLix.Tests
         public void ASwipeWithAllTracksIsParsedAndReturned()
         {
             var sessionId = Guid.NewGuid();
-            var form = Swipe(sessionId, "%B4111111111111111^DOE/JOHN^2705101000000000?;4111111111111111=27051010000000000000?;0123456789?");
+            var form = Swipe(sessionId, "%B4111111111111111^DOE/JOHN^2705101000000000?;4111111111111111=27051010000000000000?;011234567890123=724724100000000000030300?");
 
             ProgramFixture.WaitFor(() => form.IsDisposed, "the form to close");
             var swipe = Stored(sessionId);
             Assert.Equal("%B4111111111111111^DOE/JOHN^2705101000000000?", (string)swipe["TrackData1"]);
             Assert.Equal(";4111111111111111=27051010000000000000?", (string)swipe["TrackData2"]);
-            Assert.Equal(";0123456789?", (string)swipe["TrackData3"]);
+            Assert.Equal(";011234567890123=724724100000000000030300?", (string)swipe["TrackData3"]);
             Assert.Equal("4111111111111111", (string)swipe["ParsedCardNumber"]);
             Assert.Equal("DOE/JOHN", (string)swipe["ParsedNameOnCard"]);
             Assert.Equal("05", (string)swipe["ParsedExpireDateMonth"]);

@@ -40,11 +40,18 @@ namespace RaltaLix.Tests
 
             public string Shown => On(() => control.DisplayedText);
 
-            private LBKScreen Current => On(() => ProgramFixture.Field<List<LBKScreen>>(Form, "_lbkScreens")[Screen]);
+            /// <summary>The pad's LCD size as the program reads it, width in the low 16 bits.</summary>
+            private Size Lcd => On(() => new Size(control.LCDGetLCDSize() & 0xFFFF, control.LCDGetLCDSize() >> 16));
+
+            /// <summary>The window the pad takes ink in, as the program last set it.</summary>
+            public Rectangle SigWindow => On(() => ProgramFixture.Field<Rectangle>(control, "sigWindow"));
+
+            public LBKScreen Current => On(() => ProgramFixture.Field<List<LBKScreen>>(Form, "_lbkScreens")[Screen]);
 
             public void Stroke(params Point[] points)
             {
-                var scale = Math.Min(control.ClientSize.Width / 240f, control.ClientSize.Height / 64f);
+                var lcd = Lcd;
+                var scale = Math.Min(control.ClientSize.Width / (float)lcd.Width, control.ClientSize.Height / (float)lcd.Height);
                 Point At(Point p) => new Point((int)Math.Ceiling(p.X * scale), (int)Math.Ceiling(p.Y * scale));
                 Form.Invoke(new MethodInvoker(() =>
                 {
@@ -84,12 +91,15 @@ namespace RaltaLix.Tests
         private static readonly Rectangle SignatureArea = new Rectangle(0, 4, 232, 34);
         private static readonly Rectangle InitialsArea = new Rectangle(156, 2, 76, 34);
 
-        private Pad Open(Guid sessionId)
+        /// <summary>Opens the 1x5 pad through /sign, or the given model through /execute.</summary>
+        private Pad Open(Guid sessionId, string dev = null, int screens = 8)
         {
-            var response = program.Get($"sign/{sessionId}/7/3/9/100/200?dsurl={ProgramFixture.DataServicesUrl}&dev=topaz");
+            var response = dev == null
+                ? program.Get($"sign/{sessionId}/7/3/9/100/200?dsurl={ProgramFixture.DataServicesUrl}&dev=topaz")
+                : program.Execute("sign", sessionId, $",\"dev\":\"{dev}\",\"companyId\":7,\"hdrId\":104,\"transId\":200");
             Assert.Equal(System.Net.HttpStatusCode.OK, response.StatusCode);
             var pad = new Pad(ProgramFixture.WaitForForm<LBKDevice>(sessionId));
-            ProgramFixture.WaitFor(() => ProgramFixture.OnForm(pad.Form, () => ProgramFixture.Field<List<LBKScreen>>(pad.Form, "_lbkScreens").Count) == 8, "the screens");
+            ProgramFixture.WaitFor(() => ProgramFixture.OnForm(pad.Form, () => ProgramFixture.Field<List<LBKScreen>>(pad.Form, "_lbkScreens").Count) == screens, "the screens");
             return pad;
         }
 
@@ -166,6 +176,33 @@ namespace RaltaLix.Tests
 
             pad.Touch("PREVIOUS");
             Assert.Equal(2, pad.Screen);
+            ProgramFixture.Close(pad.Form);
+        }
+
+        [Fact]
+        public void The4x3PadTakesInitialsAgainstTheRightEdgeOfItsLcd()
+        {
+            var sessionId = Guid.NewGuid();
+            var pad = Open(sessionId, "topaz755", 2);
+            var screens = ProgramFixture.OnForm(pad.Form, () => ProgramFixture.Field<List<LBKScreen>>(pad.Form, "_lbkScreens"));
+            Assert.Equal(320, ProgramFixture.Field<int>(pad.Form, "_lcdWidth"));
+            Assert.All(screens, s => Assert.Equal(320, ProgramFixture.Field<ushort>(s, "LcdWidth")));
+            Assert.All(screens, s => Assert.Equal(240, ProgramFixture.Field<ushort>(s, "LcdHeight")));
+            Assert.Contains("sign to agree", pad.Shown);
+
+            pad.Sign(pad.SigWindow, 130);
+            pad.Touch("NEXT");
+            Assert.Equal(1, pad.Screen);
+            var initials = pad.SigWindow;
+            Assert.Equal(320 - pad.Current.ImgSigArea.Width - 4, initials.X);
+            Assert.InRange(initials.Right, 300, 320);
+            pad.Sign(initials, 50);
+            pad.Touch("NEXT");
+
+            ProgramFixture.WaitFor(() => program.DataServices.SavedSignatures.ContainsKey(sessionId.ToString()), "the upload");
+            Assert.Equal(2, program.DataServices.SavedSignatures[sessionId.ToString()].Count);
+            var events = JArray.Parse(program.Get("events/" + sessionId).Content.ReadAsStringAsync().Result);
+            Assert.Equal("Saved 2 signing areas", (string)events.Single()["EventData"]);
             ProgramFixture.Close(pad.Form);
         }
     }

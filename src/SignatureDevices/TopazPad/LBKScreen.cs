@@ -96,11 +96,11 @@ namespace RaltaLix.SignatureDevices.TopazPad
 
         private void SetScreenProperites()
         {
-            // LCDGetLCDSize packs the size into one int. Byte 0 holds the width and byte 2 the
-            // height, so each dimension is read as a single byte and can only be 0 to 255.
+            // LCDGetLCDSize packs the size into one int: the width in its low 16 bits and the
+            // height in its high 16 bits.
             var arrRes = BitConverter.GetBytes(SigPlus.LCDGetLCDSize());
-            LcdWidth = arrRes[0];
-            LcdHeight = arrRes[2];
+            LcdWidth = BitConverter.ToUInt16(arrRes, 0);
+            LcdHeight = BitConverter.ToUInt16(arrRes, 2);
         }
 
         /// <summary>
@@ -431,7 +431,7 @@ namespace RaltaLix.SignatureDevices.TopazPad
             var rowString = new List<string>();
             // Uses the same packed-size decoding as SetScreenProperites.
             var arrRes = BitConverter.GetBytes(SigPlus.LCDGetLCDSize());
-            var maxSize = arrRes[0];
+            var maxSize = BitConverter.ToUInt16(arrRes, 0);
 
             var strs = s.Split(' ');
             var str = string.Empty;

@@ -86,9 +86,9 @@ namespace RaltaLix.SignatureDevices.TopazPad
             //Get the LCD sive size
             byte[] size = BitConverter.GetBytes(SigPlusNET1.LCDGetLCDSize());
             // The size comes packed in one int; in little-endian order width is read from its
-            // first byte and height from its third.
-            _lcdWidth = size[0];
-            _lcdHeight = size[2];
+            // first two bytes and height from its last two.
+            _lcdWidth = BitConverter.ToUInt16(size, 0);
+            _lcdHeight = BitConverter.ToUInt16(size, 2);
             // Zero in either dimension means no usable tablet reading, so no screens are built and
             // the form stays idle with the reason in the log.
             if (_lcdWidth == 0 || _lcdHeight == 0)
