@@ -23,12 +23,12 @@ namespace RaltaLix.Tests
         {
             program.Execute("cardswipe", sessionId);
             var form = ProgramFixture.WaitForForm<MsrCardSwipe>(sessionId);
-            form.Invoke(new MethodInvoker(() =>
+            ProgramFixture.OnForm(form, () =>
             {
                 form.txtSwipe.Text = swipe;
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(form.txtSwipe, new object[] { new KeyEventArgs(Keys.Enter) });
-            }));
+            });
             return form;
         }
 

@@ -47,14 +47,14 @@ namespace RaltaLix.Tests
         public static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-        /// <summary>Clicks a button on its form's own thread and waits for the handler.</summary>
-        public static void Click(Control form, Button button) => form.Invoke(new MethodInvoker(button.PerformClick));
+        /// <summary>Clicks a button on the program's UI thread and waits for the handler.</summary>
+        public static void Click(Control form, Button button) => OnForm(form, button.PerformClick);
 
-        /// <summary>Closes a form on its own thread and waits until it is gone.</summary>
+        /// <summary>Closes a form on the program's UI thread and waits until it is gone.</summary>
         public static void Close(Form form)
         {
             if (!form.IsDisposed)
-                form.Invoke(new MethodInvoker(form.Close));
+                OnForm(form, form.Close);
             WaitFor(() => form.IsDisposed, "the form to close");
         }
 
@@ -69,8 +69,13 @@ namespace RaltaLix.Tests
             return form;
         }
 
-        /// <summary>Runs a function on a form's own UI thread.</summary>
-        public static TResult OnForm<TResult>(Control form, Func<TResult> func) => (TResult)form.Invoke(func);
+        /// <summary>
+        /// Runs a function for a form on the program's UI thread, through the main window: its handle
+        /// exists from the start, while a form still loading may run an Invoke inline on the caller.
+        /// </summary>
+        public static TResult OnForm<TResult>(Control form, Func<TResult> func) => (TResult)Globals.MainForm.Invoke(func);
+
+        public static void OnForm(Control form, Action action) => Globals.MainForm.Invoke(new MethodInvoker(action));
 
         public static void WaitFor(Func<bool> condition, string what, int seconds = 60)
         {

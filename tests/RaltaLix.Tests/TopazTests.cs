@@ -53,13 +53,13 @@ namespace RaltaLix.Tests
                 var lcd = Lcd;
                 var scale = Math.Min(control.ClientSize.Width / (float)lcd.Width, control.ClientSize.Height / (float)lcd.Height);
                 Point At(Point p) => new Point((int)Math.Ceiling(p.X * scale), (int)Math.Ceiling(p.Y * scale));
-                Form.Invoke(new MethodInvoker(() =>
+                ProgramFixture.OnForm(Form, () =>
                 {
                     Raise("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, At(points[0]).X, At(points[0]).Y, 0));
                     foreach (var p in points.Skip(1))
                         Raise("OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, At(p).X, At(p).Y, 0));
                     Raise("OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, At(points.Last()).X, At(points.Last()).Y, 0));
-                }));
+                });
             }
 
             private void Raise(string method, MouseEventArgs e) =>

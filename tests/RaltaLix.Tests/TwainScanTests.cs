@@ -22,7 +22,7 @@ namespace RaltaLix.Tests
             this.program = program;
         }
 
-        private static void Invoke(Control form, Action action) => form.Invoke(new MethodInvoker(action));
+        private static void Invoke(Control form, Action action) => ProgramFixture.OnForm(form, action);
 
         private static void RotateClockwise(DocumentScanner form) =>
             Invoke(form, () => typeof(DocumentScanner).GetMethod("lblRotateCW_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)

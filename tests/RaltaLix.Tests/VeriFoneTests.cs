@@ -32,7 +32,7 @@ namespace RaltaLix.Tests
             var sessionId = Guid.NewGuid();
             Assert.Equal(HttpStatusCode.OK, program.Get($"register/{sessionId}/7/5/1/3?dsurl={ProgramFixture.DataServicesUrl}").StatusCode);
             var form = ProgramFixture.WaitForForm<VfpRegisterDevice>(sessionId);
-            form.Invoke(new System.Windows.Forms.MethodInvoker(() => form.txtEntryCode.Text = entryCode));
+            ProgramFixture.OnForm(form, () => form.txtEntryCode.Text = entryCode);
             ProgramFixture.Click(form, form.btnRegister);
             return form;
         }
