@@ -40,12 +40,14 @@ namespace RaltaLix.Printing
         private void CrossThreadLog(TextBox c, string logText)
         {
             // True when called from a worker thread. Invoke then re-runs this method on the UI
-            // thread with the same arguments and waits for it to finish.
+            // thread with the same arguments and waits for it to finish. It is the text box's own
+            // Invoke: under Mono the form reports no invoke required while its Load still runs,
+            // and its Invoke would then call this method again on the worker thread without end.
             if (c.InvokeRequired)
             {
                 CrossThreadLogCallback ctlc
                     = new CrossThreadLogCallback(CrossThreadLog);
-                this.Invoke(ctlc, new object[] { c, logText });
+                c.Invoke(ctlc, new object[] { c, logText });
             }
             else
                 c.AppendText(DateTime.Now.ToString("[hh:mm:ss]") + " " + logText + "\r\n");
