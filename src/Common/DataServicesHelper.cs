@@ -26,6 +26,8 @@ namespace RaltaLix.Common
         /// Sends each call without the caller's synchronization context. Mono's WCF client waits for
         /// the asynchronous HttpWebRequest calls underneath, whose continuations can be posted to that
         /// context: on the UI thread, which is the one waiting, the call then hangs until it times out.
+        /// A call that fails gets no reply to restore the context from; Mono installs it again when
+        /// the thread next creates a control.
         /// </summary>
         private class WithoutSynchronizationContext : IEndpointBehavior, IClientMessageInspector
         {

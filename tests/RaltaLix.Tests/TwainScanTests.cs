@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Text;
-using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using O2S.Components.PDFView4NET;
 using Xunit;
@@ -22,10 +21,8 @@ namespace RaltaLix.Tests
             this.program = program;
         }
 
-        private static void Invoke(Control form, Action action) => ProgramFixture.OnForm(form, action);
-
         private static void RotateClockwise(DocumentScanner form) =>
-            Invoke(form, () => typeof(DocumentScanner).GetMethod("lblRotateCW_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            ProgramFixture.OnForm(form, () => typeof(DocumentScanner).GetMethod("lblRotateCW_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(form, new object[] { null, EventArgs.Empty }));
 
         [Fact]
@@ -84,7 +81,7 @@ namespace RaltaLix.Tests
                 program.Execute("docscan", sessionId);
                 var form = ProgramFixture.WaitForForm<DocumentScanner>(sessionId);
                 ProgramFixture.WaitFor(() => form.cboSrc.Items.Count > 0, "the source list");
-                Invoke(form, () => form.cboPaperSize.SelectedIndex = 3);
+                ProgramFixture.OnForm(form, () => form.cboPaperSize.SelectedIndex = 3);
                 ProgramFixture.Click(form, form.btnScan);
                 Assert.Contains("TWAIN error #2: No paper in the feeder", ProgramFixture.Field<StringBuilder>(form, "Log").ToString());
 
