@@ -1,7 +1,10 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Flurl;
 using RaltaLix.Common;
+using RaltaLix.Properties;
 
 namespace RaltaLix
 {
@@ -22,5 +25,12 @@ namespace RaltaLix
         public static string DataServicesBaseUrl { get; set; }
         public static string DataServicesHttpUrl => Url.Combine(DataServicesBaseUrl, "DataServices.ashx");
         public static string DataServicesSoapUrl => Url.Combine(DataServicesBaseUrl, "DataServices.asmx");
+
+        /// <summary>
+        /// True when the url is well formed and its host is one of the DataServicesHosts setting
+        /// (comma-separated), so a page can only point the program at the store's data services.
+        /// </summary>
+        public static bool IsDataServicesUrl(string url) =>
+            Url.IsValid(url) && Settings.Default.DataServicesHosts.Split(',').Any(h => string.Equals(h.Trim(), new Uri(url).Host, StringComparison.OrdinalIgnoreCase));
     }
 }

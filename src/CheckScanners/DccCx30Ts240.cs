@@ -122,6 +122,8 @@ namespace RaltaLix.CheckScanners
             txtRoutingNum.Text = string.Empty;
             txtAccountNum.Text = string.Empty;
             txtCheckNum.Text = string.Empty;
+            pbBankSearchIcon.Image = null;
+            lblBankSearchMsg.Text = string.Empty;
         }
 
         private void InitScannerControls()
@@ -145,6 +147,7 @@ namespace RaltaLix.CheckScanners
                 Log.AppendLine("Scanner initilized...");
                 // The first scan starts at once, on the UI thread.
                 ProcessDocument();
+                btnProcessCheck.Text = "Process Check";
             }
             else
             {
@@ -210,9 +213,11 @@ namespace RaltaLix.CheckScanners
 
         private void ProcessDocument()
         {
+            scan:
             Application.DoEvents();
             if (!_doScanLoop || !_deviceFound) return;
 
+            string tmpFileFront = null, tmpFileBack = null, jpgFileFront = null, jpgFileBack = null;
             try
             {
                 btnProcessCheck.Text = "Cancel";
@@ -231,11 +236,10 @@ namespace RaltaLix.CheckScanners
                 int iRetVal;
                 var _iQuality = 0;
                 var _iContrast = 0;
-                string tmpFileFront, tmpFileBack, jpgFileFront, jpgFileBack;
                 var docStatus = DccApi.typDocStatus.CreateInstance();
 
                 // GetTempFileName creates an empty .tmp file. The scanner is given that name with
-                // an extension added.
+                // an extension added. Both are deleted once the attempt is over.
                 tmpFileFront = Path.GetTempFileName() + ".tif";
                 tmpFileBack = Path.GetTempFileName() + ".tif";
                 jpgFileFront = Path.GetTempFileName() + ".jpg";
@@ -248,10 +252,10 @@ namespace RaltaLix.CheckScanners
                 {
                     // A negative return code -n is looked up at index n of the error list.
                     Log.AppendLine("Scanner error: " + DccApi.arrErrorList[iRetVal * -1]);
-                    // The method calls itself until a scan succeeds. It stops only when Cancel or
+                    // The scan is tried again until it succeeds. It stops only when Cancel or
                     // closing the form clears _doScanLoop, which the DoEvents call at the top lets
                     // through.
-                    if (_doScanLoop) ProcessDocument();
+                    if (_doScanLoop) goto scan;
                 }
                 else
                 {
@@ -320,6 +324,11 @@ namespace RaltaLix.CheckScanners
             finally
             {
                 Cursor.Current = Cursors.Default;
+                foreach (var file in new[] { tmpFileFront, tmpFileBack, jpgFileFront, jpgFileBack }.Where(f => f != null))
+                {
+                    File.Delete(file);
+                    File.Delete(Path.ChangeExtension(file, null));
+                }
             }
         }
 
@@ -431,6 +440,7 @@ namespace RaltaLix.CheckScanners
             var jpegParamsCollection = new EncoderParameters(1);
             jpegParamsCollection.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long) 35);
             image.Save(imgInfoMS, jpegEncoder, jpegParamsCollection);
+            image.Dispose();
             return Image.FromStream(imgInfoMS);
         }
 

@@ -219,7 +219,8 @@ namespace RaltaLix.CheckScanners
                 lblMsg.Text = string.Empty;
                 this.btnProcessId.Text = "Process ID";
             }
-            this.btnProcessId.Enabled = true;
+            // Stays off when ToggleDeviceState turned the ID controls off for an ImageSafe.
+            this.btnProcessId.Enabled = this.pbIdScan.Enabled;
         }
 
         private void ToggleDeviceState(DeviceState newDeviceState)
@@ -422,8 +423,8 @@ namespace RaltaLix.CheckScanners
                 Application.DoEvents();
                 if (result == 0)
                 {
-                    // mtValueLength is passed by ref and then reused as the capacity of each new
-                    // buffer, so whatever the API leaves in it sets the size of the next buffer.
+                    // mtValueLength is passed by ref as the buffer size, and the API leaves the
+                    // value's length in it, so it is set back to 1024 for each new buffer.
                     mtValueLength = 1024;
                     mtValue = new StringBuilder("\0", mtValueLength);
                     
@@ -441,7 +442,7 @@ namespace RaltaLix.CheckScanners
                         if (mtValue.ToString() == "CHECK" || feeder == "CHECK")
                         {
                             // Get MICR raw data
-                            mtValue = new StringBuilder("\0", mtValueLength);
+                            mtValue = new StringBuilder("\0", mtValueLength = 1024);
                             MagTekExcellaAPI.MTMICRGetValue(mtResponse, "DocInfo", "MICRRaw", mtValue, ref mtValueLength);
                             // MICR data and the three text boxes must be filled before ReadImage
                             // runs, because each ScannerImage copies their values when it is
@@ -449,17 +450,17 @@ namespace RaltaLix.CheckScanners
                             _micrData = mtValue.ToString();
 
                             // Get routing number
-                            mtValue = new StringBuilder("\0", mtValueLength);
+                            mtValue = new StringBuilder("\0", mtValueLength = 1024);
                             MagTekExcellaAPI.MTMICRGetValue(mtResponse, "DocInfo", "MICRTransit", mtValue, ref mtValueLength);
                             txtRoutingNum.Text = mtValue.ToString().Trim();
                             
                             // Get Account Number
-                            mtValue = new StringBuilder("\0", mtValueLength);
+                            mtValue = new StringBuilder("\0", mtValueLength = 1024);
                             MagTekExcellaAPI.MTMICRGetValue(mtResponse, "DocInfo", "MICRAcct", mtValue, ref mtValueLength);
                             txtAccountNum.Text = mtValue.ToString().Trim();
                             
                             // Get Check Number
-                            mtValue = new StringBuilder("\0", mtValueLength);
+                            mtValue = new StringBuilder("\0", mtValueLength = 1024);
                             MagTekExcellaAPI.MTMICRGetValue(mtResponse, "DocInfo", "MICRSerNum", mtValue, ref mtValueLength);
                             txtCheckNum.Text = mtValue.ToString().Trim();
 
@@ -618,6 +619,7 @@ namespace RaltaLix.CheckScanners
                 Log.AppendLine("Image Size: " + imageSize.ToString());
 
                 //get the URL
+                valueLength = 1024;
                 MagTekExcellaAPI.MTMICRGetIndexValue(docInfo, "ImageInfo", "ImageURL", imageIndex, value, ref valueLength);
                 Log.AppendLine("Image URL: " + value.ToString());
 
@@ -710,6 +712,7 @@ namespace RaltaLix.CheckScanners
 
             encParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 35L);
             image.Save(stream, jpgEncoder, encParams);
+            image.Dispose();
             // GDI+ needs the stream to stay open for as long as the Image lives, so the stream is
             // not disposed here.
             return Image.FromStream(stream);

@@ -214,15 +214,17 @@ namespace RaltaLix.DocumentScanners
                     }
                     catch (Exception ex)
                     {
-                        // A preview failure is only logged; the upload and rotate controls are
-                        // still enabled below.
+                        // With no image there is nothing to upload or rotate: the preview is
+                        // cleared and those controls stay off below.
                         Log.AppendLine("Error laoding image: " + ex.Message);
+                        pbScan.Image = null;
                     }
                 }
-                btnUpload.Enabled = true;
-                btnUploadTop.Enabled = true;
-                lblRotateCW.Enabled = true;
-                lblRotateCCW.Enabled = true;
+                var scanned = !IsImage || pbScan.Image != null;
+                btnUpload.Enabled = scanned;
+                btnUploadTop.Enabled = scanned;
+                lblRotateCW.Enabled = scanned;
+                lblRotateCCW.Enabled = scanned;
             }
             else
             {

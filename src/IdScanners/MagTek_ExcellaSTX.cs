@@ -356,9 +356,8 @@ namespace RaltaLix.IdScanners
                                         // The preview is stretched to the picture box size.
                                         // preserveAspect is false, so the aspect ratio is not
                                         // kept.
-                                        pbIdScan.Image = ResizeImage(
-                                            ByteToImage(this.idImages[0].ImageData),
-                                            pbIdScan.Size, false);
+                                        using (var image = ByteToImage(this.idImages[0].ImageData))
+                                            pbIdScan.Image = ResizeImage(image, pbIdScan.Size, false);
                                     }
                                     catch (Exception ex)
                                     {
@@ -427,8 +426,9 @@ namespace RaltaLix.IdScanners
                 // An unparseable size leaves 0, so a zero-length buffer goes to GetImage.
                 int.TryParse(imageDataString.ToString(), out size);
                 Log.AppendLine("Image Size: " + size);
-                // The same buffer and length variable are reused for the URL, after the size query
-                // may have changed the length.
+                // The same buffer is reused for the URL; the size query left the value's length in
+                // the length variable, so it is set back to the buffer size first.
+                imageDataStringLength = 1024;
                 MagTekExcellaAPI.MTMICRGetIndexValue(docInfo, "ImageInfo", "ImageURL", imageIndex, imageDataString, ref imageDataStringLength);
                 Log.AppendLine("Image URL: " + imageDataString.ToString());
 
@@ -512,6 +512,7 @@ namespace RaltaLix.IdScanners
 
             //save min quality for larger than our preview box, save to memory stream
             image.Save(ms, encoder, parameters);
+            image.Dispose();
 
             // The stream stays open for the same reason: the returned image reads from it.
             return Image.FromStream(ms);

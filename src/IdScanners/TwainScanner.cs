@@ -191,7 +191,8 @@ namespace RaltaLix.IdScanners
 							img.Save(FileName);
 						}
 					}
-					pbIdScan.Image = ResizeImage(Image.FromFile(FileName), pbIdScan.Size, false);
+					using (var img = Image.FromFile(FileName))
+						pbIdScan.Image = ResizeImage(img, pbIdScan.Size, false);
 					// Removing first keeps one scan per session key, so a rescan replaces the
 					// earlier one.
 					Globals.IdScans.Remove($"{SessionId}-id");
@@ -259,6 +260,7 @@ namespace RaltaLix.IdScanners
 			EncoderParameters encoderParams = new EncoderParameters(1);
 			encoderParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 35L);
 			image.Save(outStream, jpegCodec, encoderParams);
+			image.Dispose();
 
 			// outStream is left open because GDI+ needs the source stream for the lifetime of an
 			// image loaded from it.

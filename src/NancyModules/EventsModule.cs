@@ -27,7 +27,7 @@ namespace RaltaLix.NancyModules
                     }
                 };
 
-                Globals.Events.RemoveAll(x => x.SessionId == Guid.Parse(args.sessionId));
+                Globals.Events.RemoveAll(matchedEvents.Contains);
 
                 return res;
             });

@@ -36,10 +36,11 @@ namespace RaltaLix.NancyModules
                             return response;
                         }
 
-                        // ensure that the data service url is valid:
-                        if (!Url.IsValid(commandList[0].dsUrl))
+                        // ensure that the data service url of every command is valid:
+                        var invalid = commandList.Find(c => !Globals.IsDataServicesUrl(c.dsUrl));
+                        if (invalid != null)
                         {
-                            mainForm.Log("Data service URL not supplied or format is invalid: " + commandList[0].dsUrl + "\r\n");
+                            mainForm.Log("Data service URL not supplied or format is invalid: " + invalid.dsUrl + "\r\n");
                             response.StatusCode = HttpStatusCode.BadRequest;
                             return response;
                         }

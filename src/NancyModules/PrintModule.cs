@@ -19,7 +19,7 @@ namespace RaltaLix.NancyModules
                 Response response = new Response();
                 response.Headers.Add("Access-Control-Allow-Origin", "*");
                 string dsurl = Request.Query["dsurl"];
-                if(!Flurl.Url.IsValid(dsurl))
+                if(!Globals.IsDataServicesUrl(dsurl))
                     response.StatusCode = HttpStatusCode.BadRequest;
                 else
                 {

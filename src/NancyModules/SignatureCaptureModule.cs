@@ -17,7 +17,7 @@ namespace RaltaLix.NancyModules
                 string dsUrl = Request.Query["dsurl"];
                 string dev = Request.Query["dev"];
 
-                if (!Flurl.Url.IsValid(dsUrl))
+                if (!Globals.IsDataServicesUrl(dsUrl))
                 {
                     res.StatusCode = HttpStatusCode.BadRequest;
                 }

@@ -21,7 +21,7 @@ namespace RaltaLix.NancyModules
                 response.Headers.Add("Access-Control-Allow-Origin", "*");
 
                 string dataservices_thumbprint = Request.Query["dsurl"];
-                if (Flurl.Url.IsValid(dataservices_thumbprint))
+                if (Globals.IsDataServicesUrl(dataservices_thumbprint))
                     Globals.DataServicesBaseUrl = dataservices_thumbprint;
                 else
                 {

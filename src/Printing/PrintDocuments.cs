@@ -110,7 +110,7 @@ namespace RaltaLix.Printing
 
             sw.Stop();
 
-            Log($"Process completed in {sw.Elapsed.Seconds}s");
+            Log($"Process completed in {(int)sw.Elapsed.TotalSeconds}s");
         }
 
         private List<PrintDocument> GetDocuments()
@@ -209,6 +209,8 @@ namespace RaltaLix.Printing
 
                 var doc = new PrintDocument() { AutoPrintPrinterName = printerName };
                 var documents = docs.Where(x => x.AutoPrintPrinterName == printerName).ToList();
+                // This printer's streams follow those of the printers before it.
+                var firstStream = memStreams.Count;
 
                 if (documents.Count == 1)
                 {
@@ -263,7 +265,7 @@ namespace RaltaLix.Printing
                 using (MemoryStream masterPdfStream = new MemoryStream())
                 {
                     PDFFile.SerialNumber = "YOUR-PDF4NET-SERIAL-NUMBER";
-                    PDFFile.MergeFiles(masterPdfStream, memStreams.ToArray());
+                    PDFFile.MergeFiles(masterPdfStream, memStreams.Skip(firstStream).ToArray());
                     doc.DocumentData = masterPdfStream.ToArray();
                 }
 
@@ -281,14 +283,14 @@ namespace RaltaLix.Printing
         }
 
         /// <summary>
-        /// Merges every text document into one, in place in the passed list, so a single receipt
-        /// job is printed instead of several. With zero or one text document the list is returned
-        /// untouched.
+        /// Merges every downloaded text document into one, in place in the passed list, so a single
+        /// receipt job is printed instead of several. With zero or one such document the list is
+        /// returned untouched.
         /// </summary>
         private List<PrintDocument> CombineTextDocuments(List<PrintDocument> docs)
         {
             // check if only one doc or none
-            int textDocCount = docs.Where(x => x.PrintChainDocumentType == PrintDocument.PrintChainDocumentTypes.TxtDocument).Count();
+            int textDocCount = docs.Where(x => x.PrintChainDocumentType == PrintDocument.PrintChainDocumentTypes.TxtDocument && x.DocumentData != null).Count();
             if (textDocCount <= 1)
             {
                 return docs;
@@ -302,9 +304,9 @@ namespace RaltaLix.Printing
             for (int i = 0; i < docs.Count; i++)
             {
                 PrintDocument doc = docs[i];
-                if (doc.PrintChainDocumentType != PrintDocument.PrintChainDocumentTypes.TxtDocument)
+                if (doc.PrintChainDocumentType != PrintDocument.PrintChainDocumentTypes.TxtDocument || doc.DocumentData == null)
                 {
-                    // only interested in text documents at this point
+                    // only interested in text documents that were downloaded at this point
                     continue;
                 }
 

@@ -29,6 +29,10 @@ namespace RaltaLix.Properties
         [System.Configuration.ApplicationScopedSetting]
         [System.Configuration.DefaultSettingValue("http://localhost:8085/")]
         public string ListenUrl => (string)this["ListenUrl"];
+
+        [System.Configuration.ApplicationScopedSetting]
+        [System.Configuration.DefaultSettingValue("localhost")]
+        public string DataServicesHosts => (string)this["DataServicesHosts"];
     }
 }
 
@@ -86,7 +90,7 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
 					if (_signingAreas == null)
 					{
 						Log.AppendLine("No signing areas found");
-						return false;
+						return ret = false;
 					}
 
 					var returnSignature = device.OpenDevice();
@@ -125,6 +129,8 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
 							            {
 							                timeout = true;
 							            }
+							            else
+							                throw;
 							        }
                                     // try 3 times
 							        if (timeout)
@@ -185,8 +191,10 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
 			try
 			{
 				using (var msSignature = new MemoryStream(signingArea.SignatureData))
+				using (var image = Image.FromStream(msSignature))
 				{
-					pbSignature.Image = Image.FromStream(msSignature);
+					pbSignature.Image?.Dispose();
+					pbSignature.Image = new Bitmap(image);
 				}
 			}
 			catch (Exception ex)

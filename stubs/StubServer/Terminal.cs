@@ -2,7 +2,8 @@
 // one after another on a connection. REGISTER checks the entry code the terminal shows and hands
 // a MAC key encrypted under the key it was sent; TEST_MAC and SIGNATURE check the MAC (HMAC-SHA256
 // of COUNTER under the label's key), and SIGNATURE also that the counter rose. The signature is
-// what the customer "signs": signature.png in the feed folder (STUB_FEED); none is a decline.
+// what the customer "signs": signature.png in the feed folder (STUB_FEED); none is a decline, sent
+// with an empty SIGNATUREDATA element.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -176,7 +177,7 @@ namespace StubServer
                     if (!File.Exists(signature))
                     {
                         print($"terminal: SIGNATURE '{Value("DISPLAY_TEXT")}' counter={Value("COUNTER")} -> declined");
-                        return Response(new XElement("RESULT", "CANCELLED"), new XElement("RESULT_CODE", "59001"), new XElement("TERMINATION_STATUS", "CANCELLED"));
+                        return Response(new XElement("RESULT", "CANCELLED"), new XElement("RESULT_CODE", "59001"), new XElement("TERMINATION_STATUS", "CANCELLED"), new XElement("SIGNATUREDATA"));
                     }
                     print($"terminal: SIGNATURE '{Value("DISPLAY_TEXT")}' counter={Value("COUNTER")} -> signed");
                     return Response(new XElement("RESULT", "OK"), new XElement("RESULT_CODE", "-1"), new XElement("TERMINATION_STATUS", "SUCCESS"),

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -95,8 +96,12 @@ namespace RaltaLix.Tests
 
                 Assert.Equal("Matching bank account found", BankMessage(form));
                 Assert.Equal("12345678", form.txtAccountNum.Text);
-                Assert.Equal(2, Scans("checkscan", sessionId).Count);
+                var scans = Scans("checkscan", sessionId);
+                Assert.Equal(2, scans.Count);
                 Assert.Contains(program.DataServices.Served, l => l.StartsWith("asmx: IsValidMakerBankAccount company=8"));
+                // The scan's temporary files are gone: the image and the empty file named for it.
+                Assert.All(scans, s => Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), (string)s["Filename"]))));
+                Assert.All(scans, s => Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension((string)s["Filename"])))));
                 ProgramFixture.Close(form);
             }
         }
@@ -129,6 +134,28 @@ namespace RaltaLix.Tests
                 Assert.Equal("Unable to read MICR data from check", ProgramFixture.OnForm(form, () => form.lblMsg.Text));
                 Assert.Equal(string.Empty, BankMessage(form));
                 Assert.False(program.DataServices.UploadAttributes.ContainsKey(sessionId));
+                ProgramFixture.Close(form);
+            }
+        }
+
+        [Fact]
+        public void AnUnreadableNextCheckClearsTheLastBankSearch()
+        {
+            var sessionId = Guid.NewGuid();
+            using (var feed = new Feed().Check(KnownCheck))
+            {
+                program.Execute("checkscan", sessionId, ",\"dev\":\"dcc\",\"companyId\":7,\"customerId\":9");
+                var form = ProgramFixture.WaitForForm<DccCx30Ts240>(sessionId);
+                ProgramFixture.WaitFor(() => BankMessage(form) == "Matching bank account found", "the bank search");
+                var firstScan = (string)Scans("checkscan", sessionId)[0]["Filename"];
+
+                // The next check is scanned with one click once the first scan is done.
+                feed.Check("unreadable");
+                ProgramFixture.Click(form, form.btnProcessCheck);
+
+                Assert.NotEqual(firstScan, (string)Scans("checkscan", sessionId)[0]["Filename"]);
+                Assert.Equal(string.Empty, BankMessage(form));
+                Assert.Null(ProgramFixture.OnForm(form, () => ProgramFixture.Field<PictureBox>(form, "pbBankSearchIcon").Image));
                 ProgramFixture.Close(form);
             }
         }

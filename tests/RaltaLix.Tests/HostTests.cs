@@ -36,6 +36,9 @@ namespace RaltaLix.Tests
             Assert.Equal(HttpStatusCode.BadRequest,
                 program.PostJson("execute", "[{\"cmd\":\"checkscan\",\"dsUrl\":\"not a url\"}]").StatusCode);
             Assert.Contains("Data service URL not supplied or format is invalid: not a url", program.MainLog());
+            // Every command's URL must be on a host the DataServicesHosts setting lists.
+            Assert.Equal(HttpStatusCode.BadRequest,
+                program.PostJson("execute", "[{\"cmd\":\"cardswipe\",\"dsUrl\":\"http://localhost:18086/ds\"},{\"cmd\":\"cardswipe\",\"dsUrl\":\"http://elsewhere.example/ds\"}]").StatusCode);
         }
 
         [Fact]

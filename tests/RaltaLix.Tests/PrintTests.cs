@@ -49,6 +49,8 @@ namespace RaltaLix.Tests
         public void PrintRefusesAnInvalidDataServicesUrl()
         {
             Assert.Equal(HttpStatusCode.BadRequest, program.Get($"print/{Guid.NewGuid()}/7/3/9/100/200?dsurl=nonsense").StatusCode);
+            // A well-formed URL on a host the DataServicesHosts setting does not list.
+            Assert.Equal(HttpStatusCode.BadRequest, program.Get($"print/{Guid.NewGuid()}/7/3/9/100/200?dsurl=http://elsewhere.example/ds").StatusCode);
         }
 
         [Fact]
@@ -62,6 +64,18 @@ namespace RaltaLix.Tests
             Assert.Contains("Found 1 documents to print", log);
             Assert.Contains(program.DataServices.Served, l => l.Contains("getdocuments company=7 hdr=100 trans=200 checksOnly=1"));
             Assert.Equal(receiptsBefore, queues.Printed("receipts"));
+        }
+
+        [Fact]
+        public void AReceiptThatFailedToDownloadIsLeftOutAndTheOtherStillPrints()
+        {
+            var sessionId = Guid.NewGuid();
+            program.Get($"print/{sessionId}/7/3/9/102/200?dsurl={ProgramFixture.DataServicesUrl}");
+            var log = WaitForPrinting(sessionId);
+
+            Assert.Contains("Error getting document data for 'Missing receipt'", log);
+            // The other receipt goes on to its printer, which is not there.
+            Assert.Contains("Error printing 'Payment receipt'", log);
         }
 
         [Fact]

@@ -84,6 +84,8 @@ namespace RaltaLix.Tests
                 ProgramFixture.OnForm(form, () => form.cboPaperSize.SelectedIndex = 3);
                 ProgramFixture.Click(form, form.btnScan);
                 Assert.Contains("TWAIN error #2: No paper in the feeder", ProgramFixture.Field<StringBuilder>(form, "Log").ToString());
+                // No ID card was scanned, so there is nothing to upload.
+                Assert.False(ProgramFixture.OnForm(form, () => form.btnUpload.Enabled));
 
                 feed.Image("id.jpg", 640, 400);
                 ProgramFixture.Click(form, form.btnScan);

@@ -137,6 +137,29 @@ namespace RaltaLix.Tests
         }
 
         [Fact]
+        public void SigningAreasThatCannotBeFetchedUploadNothing()
+        {
+            ProgramFixture.Close(Register(program.DataServices.Terminal.EntryCode));
+            var sessionId = Guid.NewGuid();
+            var served = program.DataServices.Served.Count;
+            // The data services fail the getscreens call.
+            var screens = program.DataServices.Data["screens"];
+            program.DataServices.Data["screens"] = null;
+            try
+            {
+                Capture(sessionId, 100, "No signing areas found");
+            }
+            finally
+            {
+                program.DataServices.Data["screens"] = screens;
+            }
+
+            // Only getscreens failed, and nothing was posted with savesigdata.
+            Assert.Single(program.DataServices.Served.ToArray().Skip(served), l => l.StartsWith("error"));
+            Assert.Empty(JArray.Parse(program.Get("events/" + sessionId).Content.ReadAsStringAsync().Result));
+        }
+
+        [Fact]
         public void TheCounterFileOnlyRaisesTheCounter()
         {
             ProgramFixture.Close(Register(program.DataServices.Terminal.EntryCode));

@@ -106,10 +106,13 @@ namespace RaltaLix.SignatureDevices.TopazPad
         /// <summary>
         /// Redraws the whole screen, clearing the clerk controls, the captured ink and every
         /// hotspot first. Stale hotspots from the previous screen would otherwise still fire. Each
-        /// case ends with capture mode 2.
+        /// case ends with capture mode 2. The bitmaps of an earlier draw are released first.
         /// </summary>
         public void DrawScreen()
         {
+            ImgSigArea?.Dispose();
+            ImgChkBox?.Dispose();
+            ImgChkOn?.Dispose();
             Display.Controls.Clear();
             SigPlus.ClearSigWindow(0);
             SigPlus.KeyPadClearHotSpotList();
@@ -238,6 +241,7 @@ namespace RaltaLix.SignatureDevices.TopazPad
                         }
 
                         curYPos = curYPos + numPad.Height;
+                        numPad.Dispose();
                     }
 
                     var yPos5 = LcdHeight - SigPlus.LCDStringHeight(ButtonFont, "P") - 2;

@@ -608,6 +608,8 @@ namespace RaltaLix.SignatureDevices.TopazPad
             SigPlusNET1.KeyPadAddHotSpot(9999, 1, 8, (short)(yPos - 2), (short)(SigPlusNET1.LCDStringWidth(font, "BACK") + 2), (short)(SigPlusNET1.LCDStringHeight(font, "BACK") + 2));
             SigPlusNET1.LCDWriteString(0, 2, 10, yPos, font, "BACK");
             SigPlusNET1.SetLCDCaptureMode(2);
+            font.Dispose();
+            fontClear.Dispose();
         }
         private void ShowLog()
         {

@@ -82,7 +82,7 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
         public void RegisterDevice()
         {
             //1 generate RSA public/private key for the new session
-            RSACryptoServiceProvider rsaProvider = new RSACryptoServiceProvider(2048);
+            using RSACryptoServiceProvider rsaProvider = new RSACryptoServiceProvider(2048);
 
             string vfpPublicKey;
 
@@ -132,7 +132,7 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
                 {
                     // Counts open elements so that the end of the top-level element can be
                     // detected; text, attributes and elements are copied, and other node types are
-                    // dropped.
+                    // dropped. An empty element (<X/>) has no end tag, so it is closed where it opens.
                     int depth = 0;
 
                     while (rd.Read())
@@ -144,6 +144,8 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
                                     writer.WriteStartElement(rd.Name);
                                     writer.WriteAttributes(rd, false);
                                     depth += 1;
+                                    if (rd.IsEmptyElement)
+                                        goto case XmlNodeType.EndElement;
                                     break;
                                 }
                             case XmlNodeType.Text: writer.WriteString(rd.Value); break;
@@ -281,6 +283,8 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
                                             writer.WriteStartElement(rdr.Name);
                                             writer.WriteAttributes(rdr, false);
                                             depth += 1;
+                                            if (rdr.IsEmptyElement)
+                                                goto case XmlNodeType.EndElement;
                                             break;
                                         }
                                     case XmlNodeType.Text: writer.WriteString(rdr.Value); break;

@@ -229,7 +229,8 @@ public class VeriFoneSignature: IDisposable
             using (XmlWriter xrWriter = doc.CreateWriter())
             {
                 // Tracks element depth so reading stops once the first top-level element closes,
-                // without waiting for the socket to end.
+                // without waiting for the socket to end. An empty element (<X/>) has no end tag, so
+                // it is closed where it opens.
                 var i = 0; // Need to cache level 1 elements (1 level lower than read start point)
                 while (xr.Read())
                 {
@@ -239,6 +240,8 @@ public class VeriFoneSignature: IDisposable
                             xrWriter.WriteStartElement(xr.Name);
                             xrWriter.WriteAttributes(xr, false);
                             i++;
+                            if (xr.IsEmptyElement)
+                                goto case XmlNodeType.EndElement;
                             break;
                         case XmlNodeType.Text:
                             xrWriter.WriteString(xr.Value);

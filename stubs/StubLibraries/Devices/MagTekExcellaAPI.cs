@@ -1,5 +1,6 @@
 // Stand-in for the MagTek Excella MICR/image API: one STX device, the section/key/value lists
-// that settings and responses travel in, and a check or ID card read from the feed folder.
+// that settings and responses travel in (a value is copied into a buffer of the size given, which
+// gets the value's length back), and a check or ID card read from the feed folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -64,7 +65,12 @@ namespace RaltaLix.Common
             value.Clear();
             if (!Parse(list).TryGetValue(section + "." + key, out var found))
                 return NotFound;
+            // length is the size of the value buffer, its terminating NUL included; the length of
+            // what was copied is handed back in it.
+            if (found.Length >= length)
+                found = found.Substring(0, Math.Max(0, length - 1));
             value.Append(found);
+            length = found.Length;
             return Ok;
         }
 
