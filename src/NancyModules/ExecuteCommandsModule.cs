@@ -7,7 +7,6 @@ namespace RaltaLix.NancyModules
     using Nancy.Extensions;
     using Newtonsoft.Json;
     using RaltaLix;
-    using Flurl;
     using Common;
 
     public class ExecuteCommandsModule : NancyModule

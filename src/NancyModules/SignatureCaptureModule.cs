@@ -1,4 +1,3 @@
-using Flurl;
 using Nancy;
 using System.Threading;
 using RaltaLix.SignatureDevices.TopazPad;
