@@ -551,6 +551,7 @@ namespace RaltaLix.Printing
 
         private bool PrintText_PointOfService(PrintDocument doc, PrinterSettings ps)
         {
+            PosPrinter pd = null;
             try
             {
                 CrossThreadLog(this.txtLog, "Printing '" + doc.DocumentName + "' on Point of Service Printer: '" + ps.PrinterName + "'");
@@ -568,7 +569,7 @@ namespace RaltaLix.Printing
                     throw new Exception("Failed to create device with name " + ps.PrinterName);
                 }
 
-                var pd = (PosPrinter)ed.CreateInstance(di);
+                pd = (PosPrinter)ed.CreateInstance(di);
 
                 if(!(pd is PosPrinter))
                 {
@@ -600,6 +601,9 @@ namespace RaltaLix.Printing
             }
             catch (Exception ex)
             {
+                // Closing an opened device also releases its claim, so a later print can claim it.
+                if (pd != null && pd.State != ControlState.Closed)
+                    pd.Close();
                 CrossThreadLog(this.txtLog, "Failed to print to '" + doc.AutoPrintPrinterName + "' using point of service: " + ex.Message + "\r\n");
                 return false;
             }
@@ -693,11 +697,12 @@ namespace RaltaLix.Printing
         /// </summary>
         private bool PrintText_EpsonOpos(PrintDocument doc, PrinterSettings ps)
         {
+            POS.Devices.OPOSPOSPrinter printer1 = null;
             try
             {
                 // try low level printer direct (const)
                 this.CrossThreadLog(this.txtLog, "Printing '" + doc.DocumentName + "' on OPOS Printer: '" + ps.PrinterName + "'");
-                POS.Devices.OPOSPOSPrinter printer1 = (POS.Devices.OPOSPOSPrinter)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("CCB90152-B81E-11D2-AB74-0040054C3719")));
+                printer1 = (POS.Devices.OPOSPOSPrinter)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("CCB90152-B81E-11D2-AB74-0040054C3719")));
                 printer1.Open(ps.PrinterName);
                 printer1.ClaimDevice(5000);
                 if (printer1.Claimed == true)
@@ -716,6 +721,8 @@ namespace RaltaLix.Printing
             }
             catch (Exception ex)
             {
+                // Close releases the claim too; on a control that is not open it only returns an error code.
+                printer1?.Close();
                 this.CrossThreadLog(this.txtLog, "Failed to print to '" + doc.AutoPrintPrinterName + "' using OPOS: " + ex.Message + "\r\n");
                 return false;
             }

@@ -244,6 +244,9 @@ namespace RaltaLix.SignatureDevices.TopazPad
                     // position in _lbkScreens; keep this pairing for any screen added.
                     count += 1;
                 }
+                // Only the check boxes' width and height are read from imgUnchecked; each screen loads its own images.
+                imgUnchecked.Dispose();
+                imgChecked.Dispose();
 
                 //Draw the first LBK screen
                 DrawScreen(0);               

@@ -6,6 +6,8 @@ namespace Microsoft.PointOfService
 {
     public enum PrinterStation { None = 0, Journal = 1, Receipt = 2, Slip = 4 }
 
+    public enum ControlState { Closed, Idle }
+
     public class DeviceInfo
     {
         public string ServiceObjectName { get; internal set; }
@@ -13,6 +15,7 @@ namespace Microsoft.PointOfService
 
     public abstract class PosCommon
     {
+        public ControlState State { get; protected set; }
     }
 
     /// <summary>Finds a POS printer for a name when a CUPS queue of that name exists.</summary>
@@ -46,10 +49,10 @@ namespace Microsoft.PointOfService
         public bool DeviceEnabled { get; set; }
         public int RecLinesToPaperCut => 4;
 
-        public void Open() { }
+        public void Open() { State = ControlState.Idle; }
         public void Claim(int timeout) { Claimed = true; }
         public void Release() { Claimed = false; }
-        public void Close() { }
+        public void Close() { Claimed = false; State = ControlState.Closed; }
 
         public void PrintNormal(PrinterStation station, string data)
         {
