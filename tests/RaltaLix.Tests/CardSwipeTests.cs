@@ -7,7 +7,7 @@ using Xunit;
 
 namespace RaltaLix.Tests
 {
-    /// <summary>Job 14: a card swipe typed into the swipe form, returned by /cardswipe.</summary>
+    /// <summary>A card swipe typed into the swipe form, returned by /cardswipe.</summary>
     [Collection("Program")]
     public class CardSwipeTests
     {

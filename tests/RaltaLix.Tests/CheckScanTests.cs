@@ -8,7 +8,7 @@ using Xunit;
 
 namespace RaltaLix.Tests
 {
-    /// <summary>Jobs 5-7: check and ID scanning with the MagTek and DCC scanners.</summary>
+    /// <summary>Check and ID scanning with the MagTek and DCC scanners.</summary>
     [Collection("Program")]
     public class CheckScanTests
     {

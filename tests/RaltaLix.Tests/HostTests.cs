@@ -8,7 +8,7 @@ using Xunit;
 
 namespace RaltaLix.Tests
 {
-    /// <summary>Jobs 1-4: start, status, /execute, /closeform and /events.</summary>
+    /// <summary>Start, status, /execute, /closeform and /events.</summary>
     [Collection("Program")]
     public class HostTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace RaltaLix.Tests
 {
-    /// <summary>Job 10: a loan's documents printed, each on its printer by type.</summary>
+    /// <summary>A loan's documents printed, each on its printer by type.</summary>
     [Collection("Program")]
     public class PrintTests : IClassFixture<PrintQueues>
     {

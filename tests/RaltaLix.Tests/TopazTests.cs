@@ -11,7 +11,7 @@ using Xunit;
 
 namespace RaltaLix.Tests
 {
-    /// <summary>Job 11: signing on the Topaz pad, the pen driven by mouse strokes on the pad control.</summary>
+    /// <summary>Signing on the Topaz pad, the pen driven by mouse strokes on the pad control.</summary>
     [Collection("Program")]
     public class TopazTests
     {

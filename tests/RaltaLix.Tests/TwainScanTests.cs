@@ -10,7 +10,7 @@ using IdScanner = RaltaLix.IdScanners.TwainScanner;
 
 namespace RaltaLix.Tests
 {
-    /// <summary>Jobs 8 and 9: ID and document scanning over TWAIN.</summary>
+    /// <summary>ID and document scanning over TWAIN.</summary>
     [Collection("Program")]
     public class TwainScanTests
     {

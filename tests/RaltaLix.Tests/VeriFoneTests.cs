@@ -11,7 +11,7 @@ using Xunit;
 
 namespace RaltaLix.Tests
 {
-    /// <summary>Jobs 12 and 13: the VeriFone terminal registered, then signatures captured on it.</summary>
+    /// <summary>The VeriFone terminal registered, then signatures captured on it.</summary>
     [Collection("Program")]
     public class VeriFoneTests
     {
