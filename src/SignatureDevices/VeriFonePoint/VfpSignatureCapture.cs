@@ -1,124 +1,312 @@
+#region
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Flurl.Http;
+using RaltaLix.Common;
+#endregion
+
+namespace RaltaLix.Properties
+{
+    [System.CodeDom.Compiler.GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "11.0.0.0")]
+    internal sealed class Settings : System.Configuration.ApplicationSettingsBase
+    {
+        private static Settings defaultInstance = (Settings)Synchronized(new Settings());
+
+        public static Settings Default => defaultInstance;
+
+        public Settings()
+        {
+        }
+
+        [System.Configuration.ApplicationScopedSetting]
+        [System.Configuration.DefaultSettingValue("http://localhost:8085/")]
+        public string ListenUrl => (string)this["ListenUrl"];
+
+        [System.Configuration.ApplicationScopedSetting]
+        [System.Configuration.DefaultSettingValue("localhost")]
+        public string DataServicesHosts => (string)this["DataServicesHosts"];
+    }
+}
 
 namespace RaltaLix.SignatureDevices.VeriFonePoint
 {
-    partial class VfpSignatureCapture
-    {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        System.ComponentModel.IContainer components;
+	public partial class VfpSignatureCapture : ZenlariaForm
+	{
+		private List<SigningArea> _signingAreas;
+		internal PictureBox pbSignature;
+		internal GroupBox gbDisplay;
+		internal TextBox tbLog;
+		readonly StringBuilder Log = new StringBuilder();
+		internal LinkLabel lnkLog;
+		TextBox txtDisplay;
 
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing)
-        {
-            // Managed members are released only when disposing is true, since from a finalizer
-            // they may already be gone; components is null when no designer components exist.
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            // Runs on both paths so the form and its child controls are still released.
-            base.Dispose(disposing);
-        }
-
-        #region Windows Form Designer generated code
-
-        /// <summary>
-        /// Required method for Designer support - do not modify
-        /// the contents of this method with the code editor.
-        /// </summary>
-		void InitializeComponent()
+		public VfpSignatureCapture()
 		{
-		    System.ComponentModel.ComponentResourceManager resources =
-		        new System.ComponentModel.ComponentResourceManager(typeof(VfpSignatureCapture));
-		    this.pbSignature = new System.Windows.Forms.PictureBox();
-		    this.gbDisplay = new System.Windows.Forms.GroupBox();
-		    this.txtDisplay = new System.Windows.Forms.TextBox();
-		    this.tbLog = new System.Windows.Forms.TextBox();
-		    this.lnkLog = new System.Windows.Forms.LinkLabel();
-		    ((System.ComponentModel.ISupportInitialize) (this.pbSignature)).BeginInit();
-		    this.gbDisplay.SuspendLayout();
-		    this.SuspendLayout();
-		    // 
-		    // pbSignature
-		    // 
-		    this.pbSignature.Location = new System.Drawing.Point(389, 33);
-		    this.pbSignature.Name = "pbSignature";
-		    this.pbSignature.Size = new System.Drawing.Size(265, 105);
-		    this.pbSignature.TabIndex = 6;
-		    this.pbSignature.TabStop = false;
-		    // 
-		    // gbDisplay
-		    // 
-		    this.gbDisplay.Controls.Add(this.txtDisplay);
-		    this.gbDisplay.Location = new System.Drawing.Point(12, 12);
-		    this.gbDisplay.Name = "gbDisplay";
-		    this.gbDisplay.Size = new System.Drawing.Size(371, 230);
-		    this.gbDisplay.TabIndex = 5;
-		    this.gbDisplay.TabStop = false;
-		    this.gbDisplay.Text = "Display";
-		    // 
-		    // txtDisplay
-		    // 
-		    this.txtDisplay.Location = new System.Drawing.Point(7, 21);
-		    this.txtDisplay.Multiline = true;
-		    this.txtDisplay.Name = "txtDisplay";
-		    this.txtDisplay.Size = new System.Drawing.Size(358, 203);
-		    this.txtDisplay.TabIndex = 0;
-		    // 
-		    // tbLog
-		    // 
-		    this.tbLog.Location = new System.Drawing.Point(599, 15);
-		    this.tbLog.Multiline = true;
-		    this.tbLog.Name = "tbLog";
-		    this.tbLog.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-		    this.tbLog.Size = new System.Drawing.Size(642, 228);
-		    this.tbLog.TabIndex = 16;
-		    this.tbLog.Visible = false;
-		    // 
-		    // lnkLog
-		    // 
-		    this.lnkLog.AutoSize = true;
-		    this.lnkLog.Location = new System.Drawing.Point(596, 246);
-		    this.lnkLog.Name = "lnkLog";
-		    this.lnkLog.Size = new System.Drawing.Size(53, 13);
-		    this.lnkLog.TabIndex = 17;
-		    this.lnkLog.TabStop = true;
-		    this.lnkLog.Text = "Show Log";
-		    this.lnkLog.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkLog_LinkClicked);
-		    // 
-		    // VfpSignatureCapture
-		    // 
-		    this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-		    this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-		    this.ClientSize = new System.Drawing.Size(661, 268);
-		    this.Controls.Add(this.tbLog);
-		    this.Controls.Add(this.lnkLog);
-		    this.Controls.Add(this.pbSignature);
-		    this.Controls.Add(this.gbDisplay);
-		    this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular,
-		        System.Drawing.GraphicsUnit.Point, ((byte) (0)));
-		    this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-		    this.Icon = ((System.Drawing.Icon) (resources.GetObject("$this.Icon")));
-		    this.InstanceId = new System.Guid("3a2e4a87-976a-4139-83bc-7768c0a32858");
-		    this.MaximizeBox = false;
-		    this.MinimizeBox = false;
-		    this.Name = "VfpSignatureCapture";
-		    this.Text = "Signature Capture";
-		    this.FormClosing +=
-		        new System.Windows.Forms.FormClosingEventHandler(this.VfpSignatureCapture_FormClosing);
-		    this.Load += new System.EventHandler(this.VfpSignatureCapture_Load);
-		    ((System.ComponentModel.ISupportInitialize) (this.pbSignature)).EndInit();
-		    this.gbDisplay.ResumeLayout(false);
-		    this.gbDisplay.PerformLayout();
-		    this.ResumeLayout(false);
-		    this.PerformLayout();
+			try
+			{
+		        InitializeComponent();
+			}
+			catch (Exception ex)
+			{
+			    Globals.MainForm.Log("Error in InitializeComponent: " + ex.Message);
+			}
 		}
-        #endregion
-    }
+
+		void VfpSignatureCapture_Load(object sender, EventArgs e)
+		{
+			Program.CloseForms(GetType(), InstanceId);
+			Log.AppendLine("v:" + Assembly.GetExecutingAssembly().GetName().Version);
+            Log.AppendLine("CompanyId: " + CompanyId);
+			Log.AppendLine("UserId: " + UserId);
+			Log.AppendLine("SessionId: " + SessionId.ToString("B"));
+			Log.AppendLine("Svc URL: " +Globals.DataServicesHttpUrl);
+            WindowState = FormWindowState.Minimized;
+			Show();
+			Activate();
+			WindowState = FormWindowState.Normal;
+			System.Windows.Forms.Application.DoEvents();
+			// do the dirty
+			if (!CaptureSignatures()) ShowLog();
+		}
+
+		bool CaptureSignatures()
+		{
+			var ret = true;
+			using (var device = new VeriFoneSignature(CompanyId, StoreId))
+			{
+				try
+				{
+					device.InitilizeDeviceData();
+					System.Windows.Forms.Application.DoEvents();
+					_signingAreas = GetSigningAreas();
+					if (_signingAreas == null)
+					{
+						Log.AppendLine("No signing areas found");
+						return ret = false;
+					}
+
+					var returnSignature = device.OpenDevice();
+					if (!returnSignature)
+						throw new Exception("Unable to open device");
+
+					foreach (var signingArea in _signingAreas)
+					{
+						Application.DoEvents();
+
+						switch (signingArea.ScreenType)
+						{
+							case SignatureScreenType.Signature:
+							case SignatureScreenType.Initials:
+
+                                // added to handle VeriFone not responding during the signature display
+							    var i = 1;
+							    bool timeout;
+							    string returnValue;
+							    do
+							    {
+							        txtDisplay.Clear();
+							        timeout = false;
+							        returnValue = string.Empty;
+							        try
+							        {
+							            txtDisplay.Text = signingArea.PointOfSaleDisplayText;
+							            Application.DoEvents();
+
+							            returnValue = device.CaptureSignature(signingArea.SignatureDeviceDisplayText);
+							        }
+							        catch (IOException ex)
+							        {
+							            var innerEx = ex.InnerException as SocketException;
+							            if (innerEx != null && innerEx.SocketErrorCode == SocketError.TimedOut)
+							            {
+							                timeout = true;
+							            }
+							            else
+							                throw;
+							        }
+                                    // try 3 times
+							        if (timeout)
+							        {
+							            i++;
+							            Thread.Sleep(7000);
+							        }
+							    } while (timeout && i <= 3);
+
+							    if (string.IsNullOrEmpty(returnValue))
+							    {
+							        throw new Exception("No signature data from device for screen '" + signingArea.ScreenName +
+							                            "'.");
+							    }
+							    if (returnValue.ToUpperInvariant() == "DECLINE")
+							    {
+							        signingArea.IsDeclined = true;
+							        if (signingArea.ScreenAction == SignatureScreenActionType.VoidLoan)
+							            throw new Exception("Acceptance of '" + signingArea.ScreenName +
+							                                "' is requied, loan will be withdrawn/voided");
+							    }
+							    else
+							    {
+							        signingArea.SignatureData = Convert.FromBase64String(returnValue);
+							        DisplaySignatureImage(signingArea);
+							        Application.DoEvents();
+							    }
+
+                                break;
+						}
+					}
+					device.CloseDevice();
+                    Application.DoEvents();
+				}
+				catch (Exception ex)
+				{
+					ret = false;
+					Log.AppendLine("Error capturing signatures: " + ex.Message);
+				}
+				finally
+				{
+					try
+					{
+						device.UpdateTransationCounter();
+					}
+					catch (Exception ex)
+					{
+						Log.AppendLine("Error updating device counter: " + ex.Message);
+					}
+					if (ret) UploadSignatureData();
+				}
+			}
+			return ret;
+		}
+
+		void DisplaySignatureImage(SigningArea signingArea)
+		{
+			try
+			{
+				using (var msSignature = new MemoryStream(signingArea.SignatureData))
+				using (var image = Image.FromStream(msSignature))
+				{
+					pbSignature.Image?.Dispose();
+					pbSignature.Image = new Bitmap(image);
+				}
+			}
+			catch (Exception ex)
+			{
+				Log.AppendLine("Error displaying signature image: " + ex.Message);
+			}
+		}
+
+		void UploadSignatureData()
+		{
+			// so we can upload it to the web server to render as a pdf
+			try
+			{
+				var ret = $"{Globals.DataServicesHttpUrl}"
+					.WithHeader("un", "YOUR_SERVICE_USER")
+					.WithHeader("pw", "YOUR_SERVICE_PASSWORD")
+					.SetQueryParams(new
+					{
+						proc = "savesigdata",
+                        CompanyId,
+						UserId,
+						CustomerId,
+						HdrId,
+						TransId,
+						SessionId
+					})
+					.PostJsonAsync(_signingAreas)
+					.ReceiveString().Result;
+				Log.AppendLine("Signature data saved: " + ret);
+				Globals.Events.Add(new VphEvent
+				{
+					SessionId = SessionId,
+					EventDateTime = DateTime.UtcNow,
+					EventType = VphEventType.SignatureCaptureComplete,
+					EventData = ret
+				});
+			}
+			catch (Exception ex)
+			{
+				while (ex.InnerException != null) ex = ex.InnerException;
+				Log.AppendLine("Error saving signature data: " + ex.Message);
+				ShowLog();
+			}
+		}
+
+		List<SigningArea> GetSigningAreas()
+		{
+			List<SigningArea> ret = null;
+			try
+			{
+				ret = $"{Globals.DataServicesHttpUrl}"
+					.WithHeader("un", "YOUR_SERVICE_USER")
+					.WithHeader("pw", "YOUR_SERVICE_PASSWORD")
+					.SetQueryParams(new
+					{
+						proc = "getscreens",
+                        CompanyId,
+						UserId,
+						CustomerId,
+						HdrId,
+						TransId,
+						SessionId
+					})
+					.GetJsonAsync<List<SigningArea>>().Result.ToList();
+				if (ret != null)
+				{
+					Log.AppendLine($"Found {ret.Count} signing areas");
+				}
+				else
+				{
+					Log.AppendLine("Did not find any signing areas");
+				}
+			}
+			catch (Exception ex)
+			{
+				while (ex.InnerException != null) ex = ex.InnerException;
+				Log.AppendLine("Error getting signing areas: " + ex.Message);
+			}
+			return ret;
+		}
+
+		void lnkLog_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			if (tbLog.Visible)
+			{
+				lnkLog.Text = "Show Log";
+
+				gbDisplay.Visible = true;
+				pbSignature.Visible = true;
+				tbLog.Top = 0;
+				tbLog.Left = 0;
+				tbLog.Visible = false;
+			}
+			else
+			{
+				ShowLog();
+			}
+		}
+
+		void ShowLog()
+		{
+			lnkLog.Text = "Hide Log";
+			gbDisplay.Visible = false;
+			pbSignature.Visible = false;
+			tbLog.Top = 0;
+			tbLog.Left = 0;
+			tbLog.Visible = true;
+			tbLog.Text = Log.ToString();
+		}
+
+		void VfpSignatureCapture_FormClosing(object sender, FormClosingEventArgs e)
+		{
+		}
+	}
 }
