@@ -164,7 +164,7 @@ namespace RaltaLix.DocumentScanners
             this.lblRotateCCW.Size = new System.Drawing.Size(38, 37);
             this.lblRotateCCW.TabIndex = 4;
             this.lblRotateCCW.Text = "↺";
-            this.lblRotateCCW.Click += new System.EventHandler(this.lblRorateCCW_Click);
+            this.lblRotateCCW.Click += new System.EventHandler(this.lblRotateCCW_Click);
             // 
             // lblRotateCW
             // 

@@ -382,7 +382,7 @@ namespace RaltaLix.DocumentScanners
             }
         }
 
-        private void lblRorateCCW_Click(object sender, EventArgs e)
+        private void lblRotateCCW_Click(object sender, EventArgs e)
         {
             if (pbScan.Visible && pbScan.Image != null)
             {

@@ -31,8 +31,8 @@ namespace RaltaLix.NancyModules
                     printDocuments.SessionId = args.sessionId;
                     printDocuments.HdrId = args.hdrId;
                     printDocuments.TransId = args.transId;
-                    Thread t2 = new Thread(new ParameterizedThreadStart(Program.StartModule));
-                    t2.Start(printDocuments);
+                    Thread thread = new Thread(new ParameterizedThreadStart(Program.StartModule));
+                    thread.Start(printDocuments);
                     response.StatusCode = HttpStatusCode.OK;
                 }
                 return response;

@@ -20,16 +20,16 @@ namespace RaltaLix.NancyModules
                 Response response = new Response();
                 response.Headers.Add("Access-Control-Allow-Origin", "*");
 
-                string dataservices_thumbprint = Request.Query["dsurl"];
-                if (Globals.IsDataServicesUrl(dataservices_thumbprint))
-                    Globals.DataServicesBaseUrl = dataservices_thumbprint;
+                string dsurl = Request.Query["dsurl"];
+                if (Globals.IsDataServicesUrl(dsurl))
+                    Globals.DataServicesBaseUrl = dsurl;
                 else
                 {
                     response.StatusCode = HttpStatusCode.BadRequest;
                     return response;
                 }
 
-                VfpRegisterDevice request = new VfpRegisterDevice()
+                VfpRegisterDevice registerDevice = new VfpRegisterDevice()
                 {
                     SessionId = args.sessionId,
                     CompanyId = args.companyId,
@@ -39,7 +39,7 @@ namespace RaltaLix.NancyModules
                 };
 
                 Thread thread = new Thread(Program.StartModule);
-                thread.Start(request);
+                thread.Start(registerDevice);
 
                 response.StatusCode = HttpStatusCode.OK;
                 return response;

@@ -615,33 +615,33 @@ namespace RaltaLix.Printing
             {
                 CrossThreadLog(this.txtLog, "Printing '" + doc.DocumentName + "' on OPOS Printer: '" + ps.PrinterName + "' using Zenlaria.OposPrinter");
 
-                string p;
-                using (Process p1 = new Process())
+                string outputText;
+                using (Process process = new Process())
                 {
                     // Redirecting standard output requires UseShellExecute to be false.
-                    p1.StartInfo.RedirectStandardOutput = true;
-                    p1.StartInfo.UseShellExecute = false;
-                    p1.StartInfo.CreateNoWindow = true;
+                    process.StartInfo.RedirectStandardOutput = true;
+                    process.StartInfo.UseShellExecute = false;
+                    process.StartInfo.CreateNoWindow = true;
 
-                    p1.StartInfo.FileName = System.Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86)
+                    process.StartInfo.FileName = System.Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86)
                         + "\\Zenlaria LMS\\Zenlaria.OposPrinter\\OposPrinter.exe";
                     // Printer name and receipt text travel as two quoted arguments. The whole
                     // command line must stay within the Windows limit of 32,767 characters, or
                     // Start throws and this method returns false.
-                    p1.StartInfo.Arguments = QuoteArgument(ps.PrinterName) + " " + QuoteArgument(Encoding.UTF8.GetString(doc.DocumentData));
-                    p1.Start();
+                    process.StartInfo.Arguments = QuoteArgument(ps.PrinterName) + " " + QuoteArgument(Encoding.UTF8.GetString(doc.DocumentData));
+                    process.Start();
 
-                    using (var output = p1.StandardOutput)
+                    using (var output = process.StandardOutput)
                     {
                         // ReadToEnd blocks until the process closes its output, so this thread
                         // waits for the tool before PrintText decides on a fallback.
-                        p = output.ReadToEnd();
+                        outputText = output.ReadToEnd();
                     }
                 }
 
-                if (!string.IsNullOrEmpty(p))
+                if (!string.IsNullOrEmpty(outputText))
                 {
-                    this.CrossThreadLog(this.txtLog, p + "\r\n");
+                    this.CrossThreadLog(this.txtLog, outputText + "\r\n");
                 }
 
                 // Returns true once the process has started and its output has been read, whatever

@@ -71,7 +71,7 @@ namespace RaltaLix.SignatureDevices.TopazPad
             ScreenIndex = xScreenIdx;
             Text = xTabletText;
             PosText = xPosText;
-            SetScreenProperites();
+            SetScreenProperties();
         }
 
         /// <summary>
@@ -91,10 +91,10 @@ namespace RaltaLix.SignatureDevices.TopazPad
             CheckBoxList = xChkBoxList;
             OptRequireInitials = xRequireInitials;
             OptRequireSignature = xRequireSignature;
-            SetScreenProperites();
+            SetScreenProperties();
         }
 
-        private void SetScreenProperites()
+        private void SetScreenProperties()
         {
             // LCDGetLCDSize packs the size into one int: the width in its low 16 bits and the
             // height in its high 16 bits.
@@ -433,7 +433,7 @@ namespace RaltaLix.SignatureDevices.TopazPad
             int widthOffSet)
         {
             var rowString = new List<string>();
-            // Uses the same packed-size decoding as SetScreenProperites.
+            // Uses the same packed-size decoding as SetScreenProperties.
             var arrRes = BitConverter.GetBytes(SigPlus.LCDGetLCDSize());
             var maxSize = BitConverter.ToUInt16(arrRes, 0);
 

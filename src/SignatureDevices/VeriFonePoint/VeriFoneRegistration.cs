@@ -96,7 +96,7 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
             vfpPublicKey = Convert.ToBase64String(subjectPublicKeyInfoBytes);
 
             //2 get IP to perform registration
-            VeriFoneDeviceData vfpDevice = GetDeivceIpAndPort();
+            VeriFoneDeviceData vfpDevice = GetDeviceIpAndPort();
 
             //3 build XMl to register
             XDocument registerXML = BuildXMLForRegistration((_EntryCode).ToString(), vfpPublicKey);
@@ -327,7 +327,7 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
         /// Helper method to return the device IP ad devices port from the data connect
         /// </summary>
         /// <returns></returns>
-        private VeriFoneDeviceData GetDeivceIpAndPort()
+        private VeriFoneDeviceData GetDeviceIpAndPort()
         {
             VeriFoneDeviceData deviceIpAndPort = null;
 
@@ -349,14 +349,14 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
                     throw new Exception($"Device data for {_CompanyId} and {_StoreId} was not found.");
                 }
             }
-            catch (Exception Error)
+            catch (Exception ex)
             {
-                while (Error.InnerException != null)
+                while (ex.InnerException != null)
                 {
-                    Error = Error.InnerException;
+                    ex = ex.InnerException;
                 }
 
-                throw new Exception("Error getting device data: " + Error.Message);
+                throw new Exception("Error getting device data: " + ex.Message);
             }
 
             return deviceIpAndPort;

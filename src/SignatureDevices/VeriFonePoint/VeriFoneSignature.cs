@@ -31,7 +31,7 @@ public class VeriFoneSignature: IDisposable
             _storeId = storeId;
         }
 
-        public void InitilizeDeviceData()
+        public void InitializeDeviceData()
         {
             // Uses the first Ethernet IPv4 address, and throws if there is none.
             string[] ipList = Utility.GetAllLocalIPv4(System.Net.NetworkInformation.NetworkInterfaceType.Ethernet);
@@ -58,7 +58,7 @@ public class VeriFoneSignature: IDisposable
                                                             ip = workstationIp
                                                         })
                                                         .GetJsonAsync<VeriFoneDeviceData>().Result;
-                if (deviceData == null) throw new Exception(string.Format("Device data for {0} and {1} was not found.", _companyId, _storeId)); ;
+                if (deviceData == null) throw new Exception(string.Format("Device data for {0} and {1} was not found.", _companyId, _storeId));
             }
             catch (Exception ex)
             {
@@ -80,7 +80,7 @@ public class VeriFoneSignature: IDisposable
 
        
 
-        public string UpdateTransationCounter()
+        public string UpdateTransactionCounter()
         {
             string responseString = null;
             // Returns null without touching the file or server when device data was never loaded.
@@ -91,7 +91,7 @@ public class VeriFoneSignature: IDisposable
                 // so the server update still runs.
                 File.WriteAllText("vfpcounter.txt", _deviceData.Counter.ToString());
             }
-            catch (Exception xxx)
+            catch (Exception)
             {
             }
             try

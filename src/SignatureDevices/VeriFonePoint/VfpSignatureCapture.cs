@@ -61,7 +61,7 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
 			{
 				try
 				{
-					device.InitilizeDeviceData();
+					device.InitializeDeviceData();
 					System.Windows.Forms.Application.DoEvents();
 					_signingAreas = GetSigningAreas();
 					if (_signingAreas == null)
@@ -151,7 +151,7 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
 				{
 					try
 					{
-						device.UpdateTransationCounter();
+						device.UpdateTransactionCounter();
 					}
 					catch (Exception ex)
 					{
