@@ -106,7 +106,7 @@ namespace RaltaLix.DocumentScanners
 
         private void Acquire(bool hideScannerUI)
         {
-            var paperSize = (int)((KeyValuePair<string, int>)cboPaperSize.SelectedItem).Value;
+            var paperSize = ((KeyValuePair<string, int>)cboPaperSize.SelectedItem).Value;
             // 53 is the "ID Card" entry from the paper size list; that choice alone switches
             // output to a single JPEG instead of a multi-page PDF.
             IsImage = paperSize == 53;

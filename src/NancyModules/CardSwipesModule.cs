@@ -1,6 +1,5 @@
 using Nancy;
 using Newtonsoft.Json;
-using System.Collections;
 using System.IO;
 using RaltaLix.Common;
 
@@ -21,9 +20,7 @@ namespace RaltaLix.NancyModules
             {
                 Response response = new Response();
 
-                Hashtable cardSwipes = Globals.CardSwipes;
-                string cardSwipeKey = "{0}";
-                MsrData cardSwipeData = (MsrData)cardSwipes[string.Format(cardSwipeKey, (object)args.sessionId)];
+                MsrData cardSwipeData = (MsrData)Globals.CardSwipes[string.Format("{0}", (object)args.sessionId)];
 
                 if (cardSwipeData != null)
                 {

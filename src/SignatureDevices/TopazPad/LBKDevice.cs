@@ -640,7 +640,7 @@ namespace RaltaLix.SignatureDevices.TopazPad
                 using (var img = new Bitmap(System.IO.Path.Combine(resourceFolder, "zenlaria64.bmp")))
                 {
                     // Centers the logo; a 320-wide LCD and a 200-wide image give x 60.
-                    int xSig = (int)Math.Floor((decimal)((_lcdWidth - img.Width) / 2));
+                    int xSig = (_lcdWidth - img.Width) / 2;
                     SigPlusNET1.LCDSendGraphic(0, 2, xSig, 0, img);
                 }
             }

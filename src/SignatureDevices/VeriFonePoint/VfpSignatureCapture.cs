@@ -185,7 +185,7 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
 			// so we can upload it to the web server to render as a pdf
 			try
 			{
-				var ret = $"{Globals.DataServicesHttpUrl}"
+				var ret = Globals.DataServicesHttpUrl
 					.WithHeader("un", "YOUR_SERVICE_USER")
 					.WithHeader("pw", "YOUR_SERVICE_PASSWORD")
 					.SetQueryParams(new
@@ -222,7 +222,7 @@ namespace RaltaLix.SignatureDevices.VeriFonePoint
 			List<SigningArea> ret = null;
 			try
 			{
-				ret = $"{Globals.DataServicesHttpUrl}"
+				ret = Globals.DataServicesHttpUrl
 					.WithHeader("un", "YOUR_SERVICE_USER")
 					.WithHeader("pw", "YOUR_SERVICE_PASSWORD")
 					.SetQueryParams(new
